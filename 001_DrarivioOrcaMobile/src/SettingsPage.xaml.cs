@@ -1,0 +1,94 @@
+namespace Drarivio.Orca.Mobile
+{
+    using Drarivio.Orca.Mobile.Data;
+    using System;
+    using Xamarin.Essentials;
+    using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
+
+    using Drarivio.Orca.Mobile.Service;
+    using Xamarin.CommunityToolkit.Extensions;
+    using Xamarin.CommunityToolkit.UI.Views;
+    using Newtonsoft.Json.Linq;
+    using FFImageLoading.Cache;
+    using FFImageLoading;
+    using FFImageLoading.Forms;
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SettingsPage : ContentPage
+    {
+        private EncryptDecrypt encryptdecrypt = new EncryptDecrypt();
+        public SettingsPage()
+        {
+            InitializeComponent();
+        }
+
+        private async void SettingsTheme3_Tapped(object sender, EventArgs e)
+        {
+            // RequestedTheme reflects any UserAppTheme override, so each tap flips the current
+            // look. If the theme is Unspecified, neither branch runs and nothing changes.
+            if (Application.Current.RequestedTheme == OSAppTheme.Dark)
+            {
+                Preferences.Set("currentTheme", encryptdecrypt.EncryptText("Light"));
+                // Clearing the in-memory image cache before switching lets images load again for
+                // the new theme rather than come from memory.
+                await ImageService.Instance.InvalidateCacheAsync(CacheType.Memory);
+                Application.Current.UserAppTheme = OSAppTheme.Light;
+            }
+            else if (Application.Current.RequestedTheme == OSAppTheme.Light)
+            {
+                Preferences.Set("currentTheme", encryptdecrypt.EncryptText("Dark"));
+                await ImageService.Instance.InvalidateCacheAsync(CacheType.Memory);
+                Application.Current.UserAppTheme = OSAppTheme.Dark;
+            }
+        }
+
+        private void SettingsTheme_Tapped(object sender, EventArgs e)
+        {
+            // This assumes the page sits two levels below a MultiPage, such as a tabbed page
+            // holding a navigation page. Any other layout makes the cast throw.
+            MultiPage<Page> parent = (MultiPage<Page>)this.Parent.Parent;
+            // The MultiPage needs at least two children, or indexing throws.
+            Page ps = parent.Children[1];
+            parent.CurrentPage = ps;
+        }
+
+        /// <summary>
+        /// This is async void, so callers cannot observe failures, and every exception must be
+        /// caught here.
+        /// </summary>
+        private async void doGetComm()
+        {
+            try
+            {
+                DrarivioService apiService = new DrarivioService();
+                ResponseData responseData = await apiService.GetConfiguration();
+
+                // Status must equal "Success" exactly, since the comparison is case-sensitive.
+                if (!String.IsNullOrEmpty(responseData.ToString()) && "Success" == responseData.Status)
+                {
+                    // Invalid JSON throws and is caught below. Keys written before a later failure
+                    // stay stored.
+                    var otpValue = JObject.Parse(responseData.ResponseValue);
+                    Preferences.Set("logoPath", encryptdecrypt.EncryptText((string)otpValue.SelectToken("logoPath")));
+                    Preferences.Set("logoPathDark", encryptdecrypt.EncryptText((string)otpValue.SelectToken("logoPathDark")));
+                    Preferences.Set("backgroundImage", encryptdecrypt.EncryptText((string)otpValue.SelectToken("backgroundImage")));
+                    Preferences.Set("backgroundGraphics", encryptdecrypt.EncryptText((string)otpValue.SelectToken("backgroundGraphics")));
+                    Preferences.Set("loginHeading", encryptdecrypt.EncryptText((string)otpValue.SelectToken("loginHeading")));
+                    Preferences.Set("IDPButtonText", encryptdecrypt.EncryptText((string)otpValue.SelectToken("IDPButtonText")));
+                    Preferences.Set("LinkPreText", encryptdecrypt.EncryptText((string)otpValue.SelectToken("LinkPreText")));
+                    Preferences.Set("LinkText", encryptdecrypt.EncryptText((string)otpValue.SelectToken("LinkText")));
+                    Preferences.Set("LinkURL", encryptdecrypt.EncryptText((string)otpValue.SelectToken("LinkURL")));
+                    Preferences.Set("buttonColor", encryptdecrypt.EncryptText((string)otpValue.SelectToken("buttonColor")));
+                    // The server field ProgressSecond is stored under a different key,
+                    // tokenInAppSec.
+                    Preferences.Set("tokenInAppSec", encryptdecrypt.EncryptText((string)otpValue.SelectToken("ProgressSecond")));
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("ERROR {0}", ex.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,252 @@
+using Drarivio.Orca.Mobile.Constants;
+using Drarivio.Orca.Mobile.Controls;
+using Drarivio.Orca.Mobile.Data;
+using Drarivio.Orca.Mobile.Service;
+using Drarivio.Orca.Mobile.ViewModel;
+using Drarivio.Orca.Mobile.Views.Collections_Module;
+using Drarivio.Orca.Mobile.Views.DigitalTokenScreen;
+using FFImageLoading.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using OtpNet;
+using ProgressRingControl.Forms.Plugin;
+using System;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using Telerik.XamarinForms.DataControls.ListView;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Drarivio.Orca.Mobile
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [XamlFilePath("StatsPage.xaml")]
+    public partial class StatsPage : ContentPage
+    {
+        #region PageLifeCycleMethods
+        public StatsPage()
+        {
+            InitializeComponent();
+        }
+        public async void OnTapped(object o, EventArgs e)
+        {
+            // The bindings are set up again on every tap, and each call starts another one-second
+            // timer through ShowInitials.
+            WhenVm();
+            // DummyRecords runs first, so the list has placeholder rows while GetTaskList is still
+            // awaiting.
+            await (BindingContext as RingStatsViewModel).DummyRecords();
+            await (BindingContext as RingStatsViewModel).GetTaskList();
+
+
+            // Sessions that came in through either barcode path skip the pending-approval check,
+            // so the icon keeps whatever image it already had.
+            if (encryptdecrypt.DecryptText(Preferences.Get("LoggedInVia", " ")) != "appleBarcode" && encryptdecrypt.DecryptText(Preferences.Get("LoggedInVia", " ")) != "oldBarcode")
+            {
+                await CheckNotification();
+            }
+        }
+        public async void PushToTokenExpired(object o, EventArgs e)
+        {
+            try
+            {
+                // This assumes the page sits one level under a TabbedPage, for example inside a
+                // NavigationPage tab. If the parent chain is different, tabs is null and the
+                // resulting exception is swallowed silently.
+                TabbedPage tabs = ((Element)this).Parent.Parent as TabbedPage;
+                // Children[3] is the fourth tab. With fewer tabs the index throws, and the catch
+                // ignores it.
+                tabs.CurrentPage = tabs.Children[3];
+            }
+            catch (Exception) { }
+        }
+
+        public async void PushToTokenLogin(object o, EventArgs e)
+        {
+            // The 0 is passed straight to the settings check. The call is not awaited, so the
+            // handler returns at once.
+            AppStateManager.GetInstance().CheckingBiometryAndPinnSettingsForDigitalTokens(Application.Current.MainPage.Navigation, 0);
+        }
+        async void PushToNotificationsPage(object o, EventArgs e)
+        {
+            try
+            {
+                TabbedPage tabs = ((Element)this).Parent.Parent as TabbedPage;
+                // The page built here is never shown. Only the tab switch below changes what the
+                // user sees.
+                NotificationsPage notif = new NotificationsPage();
+                notif.BindingContext = tabs;
+                tabs.CurrentPage = tabs.Children[3];
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+        #endregion
+
+        #region Service Call
+
+        /// <summary>
+        /// The icon is yellow only when the call succeeds and the response value deserializes to a
+        /// non-null object. In every other case, including a null or empty response, the plain icon
+        /// is set.
+        /// </summary>
+        async Task CheckNotification()
+        {
+            try
+            {
+                DrarivioService drarivioService = null;
+                drarivioService = new DrarivioService();
+                MobileAuthentication MT = new MobileAuthentication();
+                bool isServerAvailable = await drarivioService.ConnectivityCheck();
+                if (isServerAvailable)
+                {
+                    ResponseData response = await drarivioService.CheckPushNotificationData("Digital Token");
+                    if (response != null && !string.IsNullOrEmpty(response.Status))
+                    {
+                        if (response.Status == "Success")
+                        {
+                            MT = JsonConvert.DeserializeObject<MobileAuthentication>(response.ResponseValue);
+                            if (MT == null)
+                            {
+                                // ErrorPlaceholder is set to the same file, so a failed image load
+                                // still shows the matching icon.
+                                ShowNotificationImage.ErrorPlaceholder = (new FileImageSource { File = "ic_digitalToken.png" });
+                                ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken.png" };
+                            }
+                            else
+                            {
+                                ShowNotificationImage.ErrorPlaceholder = (new FileImageSource { File = "ic_digitalToken_yellow.png" });
+                                ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken_yellow.png" };
+                            }
+                        }
+                        else
+                        {
+                            ShowNotificationImage.ErrorPlaceholder = (new FileImageSource { File = "ic_digitalToken.png" });
+                            ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken.png" };
+                        }
+                    }
+                    else
+                    {
+                        ShowNotificationImage.ErrorPlaceholder = (new FileImageSource { File = "ic_digitalToken.png" });
+                        ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken.png" };
+                    }
+                }
+                else
+                {
+                    ShowNotificationImage.ErrorPlaceholder = (new FileImageSource { File = "ic_digitalToken.png" });
+                    ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken.png" };
+                    // Only the unreachable-server branch shows a toast. Exceptions thrown anywhere
+                    // above are swallowed without any message.
+                    Toast.ShowToast("Warning", "No Connection to Server!", 2000);
+                }
+                drarivioService = null;
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Unlike CheckNotification, nothing here is wrapped in try/catch. Since this is async
+        /// void, a parse failure in this method is not caught here.
+        /// </summary>
+        async void CheckNotificationonViewAppear()
+        {
+            DrarivioService drarivioService = null;
+            drarivioService = new DrarivioService();
+            bool isServerAvailable = await drarivioService.ConnectivityCheck();
+            if (isServerAvailable)
+            {
+                ResponseData response = await drarivioService.GetNotificationStatus();
+                if (response != null && !string.IsNullOrEmpty(response.Status) && response.Status == "Success")
+                {
+                    JObject jobject = JObject.Parse(response.ResponseValue);
+                    string Count = (string)jobject.SelectToken("NotificationCount");
+                    // The count is stored encrypted and then read back through decryption. A
+                    // missing or non-numeric NotificationCount makes int.Parse throw.
+                    Preferences.Set("NotificationCount", encryptdecrypt.EncryptText(Count));
+                    if (int.Parse(encryptdecrypt.DecryptText(Preferences.Get("NotificationCount", "0"))) > 0)
+                    {
+                        ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken_yellow.png" };
+                    }
+                    else
+                    {
+                        ShowNotificationImage.Source = new FileImageSource { File = "ic_digitalToken.png" };
+                    }
+                }
+                else
+                    Toast.ShowToast("Warning", "No Connection to Server using last known data!", 2000);
+
+            }
+
+        }
+
+        async void GetUserBasicInfo()
+        {
+            DrarivioService drarivioService = null;
+            drarivioService = new DrarivioService();
+            try
+            {
+                bool isServerAvailable = await drarivioService.ConnectivityCheck();
+                if (isServerAvailable)
+                {
+                    ResponseData response = await drarivioService.GetUserBasicInfo();
+                    if (response != null && response.ResponseValue != null && !string.IsNullOrEmpty(response.Status))
+                    {
+                        JObject jobject = JObject.Parse(response.ResponseValue);
+                        // A missing DisplayName token is still passed to EncryptText as null.
+                        Preferences.Set("DisplayName", encryptdecrypt.EncryptText((string)jobject.SelectToken("DisplayName")));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {}
+        }
+        #endregion
+        #region Sub Mehtods
+        async void WhenVm()
+        {
+
+
+                        // These are string paths resolved against the current BindingContext. If
+                        // RingStatsViewModel renames the properties, the bindings fail silently.
+                        ShowOTPText.SetBinding(Label.TextProperty, "EmailOTP", BindingMode.TwoWay);
+                        OTPText.SetBinding(Label.TextProperty, "currentPasswordOTP", BindingMode.TwoWay);
+                        OTPProgess.SetBinding(ProgressRing.ProgressValueProperty, "ProgressbarOTP", BindingMode.TwoWay);
+                        // The flag argument is not read by ShowInitials.
+                        ShowInitials(true);
+
+        }
+        async void ShowInitialsForToken()
+        {
+            // The "30" default only applies when the key is absent. If a stored value decrypts to
+            // an empty string, it is reset to an encrypted "30".
+            if (encryptdecrypt.DecryptText(Preferences.Get("tokenInAppSec", "30")) == "")
+                Preferences.Set("tokenInAppSec", encryptdecrypt.EncryptText("30"));
+            Device.StartTimer(new TimeSpan(0, 0, 1), UpdateTokenWithSecondsTick);
+            ShowOTPText.IsVisible = false;
+            OTPText.IsVisible = true;
+            OTPProgess.IsVisible = true;
+        }
+        public async void ShowInitials(bool flag)
+        {
+            // Device.StartTimer keeps firing for as long as UpdateTokenTick returns true, so every
+            // call adds a separate one-second tick.
+            Device.StartTimer(new TimeSpan(0, 0, 1), UpdateTokenTick);
+            ShowOTPText.IsVisible = false;
+            OTPText.IsVisible = true;
+            OTPProgess.IsVisible = true;
+        }
+        #endregion
+
+        #region filter methods with backgrounds..
+        public async void BackgroundTapped(object o, EventArgs e)
+        {
+
+        }
+
+        #endregion
+    }
+}

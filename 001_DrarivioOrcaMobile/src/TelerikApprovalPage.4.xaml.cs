@@ -1,0 +1,229 @@
+using FFImageLoading.Forms;
+using Drarivio.Orca.Mobile.ViewModel;
+using Rg.Plugins.Popup.Extensions;
+using System;
+using System.Threading.Tasks;
+using Telerik.XamarinForms.Common;
+using Telerik.XamarinForms.DataControls;
+using Telerik.XamarinForms.DataControls.ListView;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Drarivio.Orca.Mobile
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class TelerikApprovalPage : ContentPage
+    {
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            // Unsubscribing first means a page that appears more than once still has only one
+            // handler, so a "Cleared" message triggers a single reload.
+            MessagingCenter.Unsubscribe<object,string>(this, "FilterPopupToUpdateUI");
+            MessagingCenter.Subscribe<object,string>(this, "FilterPopupToUpdateUI", (sender, args) =>
+           {
+               // Only the "Cleared" payload is handled. It resets the view to the unfiltered
+               // Pending list with the paging window back at 0 to 15.
+               if (args.ToString() == "Cleared")
+               {
+                   // This is set before PendingListClicked runs, so that call takes its unfiltered
+                   // branch and fetches a fresh page.
+                   isFilterEnabled = false;
+                   (BindingContext as ApprovalViewModel).TaskList.Clear();
+                   (BindingContext as ApprovalViewModel).StartIndex = 0;
+                   (BindingContext as ApprovalViewModel).EndIndex = 15;
+                   (BindingContext as ApprovalViewModel).SegmentText = "Pending";
+                   filterImage.IsVisible = true;
+                   filterText.IsVisible = true;
+                   filterFrame.IsVisible = false;
+                   // PendingListClicked resets StartIndex and EndIndex itself, so the assignments
+                   // above are repeated there.
+                   PendingListClicked(null, null);
+                   LastIndexValue = 15;
+               }
+           });
+        }
+
+        /// <summary>
+        /// Runs CancelClicked before the first load, and then the initial Pending page is fetched
+        /// only when no filter is active. The first page covers the range 0 to 15.
+        /// </summary>
+        public TelerikApprovalPage()
+        {
+            InitializeComponent();
+            CancelClicked(null, null);
+            if (!isFilterEnabled)
+            {
+                (BindingContext as ApprovalViewModel).TaskList.Clear();
+                (BindingContext as ApprovalViewModel).StartIndex = 0;
+                (BindingContext as ApprovalViewModel).EndIndex = 15;
+                (BindingContext as ApprovalViewModel).SegmentText = "Pending";                
+                PendingListClicked(null, null);
+                LastIndexValue = 15;
+            }
+            
+        }      
+        private async void OnFilterClicked(object sender, EventArgs eventArgs)
+        {
+            (BindingContext as ApprovalViewModel).TaskList.Clear();
+            // The popup gets the current segment and login type. Results come back through the
+            // "FilterPopupToUpdateUI" message.
+            FilterPopup filterPopup = new FilterPopup(segment, loginType);
+            await Navigation.PushPopupAsync(filterPopup);
+        }
+        private async void Filter(string bindingContext, bool isFilter, ApprovalFilter.Filter filter)
+        {
+            ApprovalViewModel viewModel = BindingContext as ApprovalViewModel;
+            viewModel.TaskList.Clear();
+            if (isFilter == true && filter != null)
+            {
+                filterData = filter;
+                // The dates are always sent as text, even when FromDateEnabled or ToDateEnabled is
+                // false. Which dates actually apply is decided on the view-model side.
+                await (BindingContext as ApprovalViewModel).TaskFilter(viewModel.SegmentText, filter.Requested, filter.Id, filter.Type, filter.FromDate.ToString(), filter.ToDate.ToString());
+                filterImage.IsVisible = false;
+                filterText.IsVisible = false;
+                filterFrame.IsVisible = true;
+
+                // Builds the summary label by joining the non-empty parts with " & ", in this
+                // order: Requested, ID, Type, dates. For example, Id "7" with Type "Leave" gives
+                // ID="7" & Type="Leave".
+                string tempString = string.Empty;
+
+                if (!string.IsNullOrEmpty(filter.Requested))
+                    tempString = "Requested=\"" + filter.Requested + "\"";
+
+                if (!string.IsNullOrEmpty(filter.Id))
+                    if (!string.IsNullOrEmpty(tempString))
+                        tempString = tempString + " & ID=\"" + filter.Id + "\"";
+                    else
+                        tempString = "ID=\"" + filter.Id + "\"";
+
+                if (!string.IsNullOrEmpty(filter.Type))
+                    if (!string.IsNullOrEmpty(tempString))
+                        tempString = tempString + " & Type=\"" + filter.Type + "\"";
+                    else
+                        tempString = "Type=\"" + filter.Type + "\"";
+
+                // A To Date only appears in the summary when From Date is also enabled. A To Date
+                // on its own is never shown.
+                if (filter.FromDateEnabled && !filter.ToDateEnabled)
+                    if (!string.IsNullOrEmpty(tempString))
+                        tempString = tempString + " & From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"";
+                    else
+                        tempString = "From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"";
+
+                if (filter.ToDateEnabled && filter.FromDateEnabled)
+                    if (!string.IsNullOrEmpty(tempString))
+                        tempString = tempString + " & From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"" + " & To Date=\"" + filter.ToDate.ToString("dd-MM-yyyy") + "\"";
+                    else
+                        tempString = "From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"" + "To Date=\"" + filter.ToDate.ToString("dd-MM-yyyy") + "\"";
+
+                // Paging stays on when every criterion is empty. Otherwise the filtered result is
+                // treated as complete and load-on-demand is turned off.
+                if (!string.IsNullOrEmpty(tempString))
+                {
+                    LabelfilteredText.Text = tempString;
+                    listView.IsLoadOnDemandEnabled = false;
+                    // An empty result hides the list and shows the no-records message in its
+                    // place.
+                    if (viewModel.TaskList == null || viewModel.TaskList.Count <= 0)
+                    {
+                        listView.IsVisible = false;
+                        viewModel.DataMessage = "No Records available!";
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Restores the unfiltered controls and load-on-demand. IsOnLoadMore is cleared first, but
+        /// OnLoadMore sets it again straight away.
+        /// </summary>
+        private Task ClearFilter(string bindingContext, bool isFilter)
+        {
+            filterImage.IsVisible = true;
+            filterText.IsVisible = true;
+            filterFrame.IsVisible = false;
+            listView.IsLoadOnDemandEnabled = true;
+            IsOnLoadMore = false;
+            return OnLoadMore(bindingContext, isFilter);
+        }
+
+        /// <summary>
+        /// Fetches the current StartIndex to EndIndex window unless a search is active. When a
+        /// filter is active it then runs the filter again and stops further paging.
+        /// </summary>
+        private async Task OnLoadMore(string bindingContext, bool isFilter)
+        {
+            IsOnLoadMore = true;
+            if (!isSearchClicked)
+            {
+                await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, (BindingContext as ApprovalViewModel).SegmentText);
+            }
+            if (isFilterEnabled == true)
+            {
+                if (filterData != null)
+                {
+                    listView.IsLoadOnDemandEnabled = false;
+                    await (BindingContext as ApprovalViewModel).TaskFilter((BindingContext as ApprovalViewModel).SegmentText, filterData.Requested, filterData.Id, filterData.Type, filterData.FromDate.ToString(), filterData.ToDate.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Switching segment always clears the list. The unfiltered path restarts paging at 0 to
+        /// 15, while the filtered path re-queries with the stored filter and leaves the indices
+        /// unchanged.
+        /// </summary>
+        private async void PendingListClicked(object sender, EventArgs e)
+        {
+            PendingListButton.BackgroundColor = Color.Gray;
+            AllListButton.BackgroundColor = Color.Transparent;           
+            (BindingContext as ApprovalViewModel).SegmentText = "Pending";
+            (BindingContext as ApprovalViewModel).TaskList.Clear();
+            if (!isFilterEnabled)
+            {
+                (BindingContext as ApprovalViewModel).StartIndex = 0;
+                (BindingContext as ApprovalViewModel).EndIndex = 15;
+                await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, (BindingContext as ApprovalViewModel).SegmentText);
+            }
+
+            if (isFilterEnabled == true)
+            {
+                if (filterData != null)
+                {
+                    listView.IsLoadOnDemandEnabled = false;
+                    await (BindingContext as ApprovalViewModel).TaskFilter((BindingContext as ApprovalViewModel).SegmentText, filterData.Requested, filterData.Id, filterData.Type, filterData.FromDate.ToString(), filterData.ToDate.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// This mirrors PendingListClicked, but the segment is passed as the literal "All" instead
+        /// of being read back from SegmentText.
+        /// </summary>
+        private async void AllListClicked(object sender, EventArgs e)
+        {
+            PendingListButton.BackgroundColor = Color.Transparent;
+            AllListButton.BackgroundColor = Color.Gray;
+            (BindingContext as ApprovalViewModel).SegmentText = "All";
+            (BindingContext as ApprovalViewModel).TaskList.Clear();
+            if (!isFilterEnabled)
+            {
+                (BindingContext as ApprovalViewModel).StartIndex = 0;
+                (BindingContext as ApprovalViewModel).EndIndex = 15;
+                await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, "All");
+            }
+
+            if (isFilterEnabled == true)
+            {
+                if (filterData != null)
+                {
+                    listView.IsLoadOnDemandEnabled = false;
+                    await (BindingContext as ApprovalViewModel).TaskFilter("All", filterData.Requested, filterData.Id, filterData.Type, filterData.FromDate.ToString(), filterData.ToDate.ToString());
+                }
+            }
+        }
+     }
+}

@@ -1,0 +1,266 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Drarivio.Orca.Mobile.Data;
+using Telerik.XamarinForms.DataControls.ListView;
+using System.Collections.ObjectModel;
+using Drarivio.Orca.Mobile.Config;
+using System.Net.Http;
+using Drarivio.Orca.Mobile.ViewModel;
+using RootChecker;
+using Drarivio.Orca.Mobile.Services;
+using Xamarin.CommunityToolkit.Extensions;
+
+namespace Drarivio.Orca.Mobile
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class TelerikApprovalPage : ContentPage
+    {
+        /// <summary>
+        /// Switches to the pending segment: highlights its button, empties the list and reloads
+        /// either the first page or the filtered results.
+        /// </summary>
+        async void PendingListClicked(object sender, EventArgs e)
+        {
+            try
+            {
+                PendingListButton.BackgroundColor = Color.Gray;
+
+                AllListButton.BackgroundColor = Color.Transparent;
+
+                (BindingContext as ApprovalViewModel).TaskList.Clear();
+                (BindingContext as ApprovalViewModel).SegmentText = "Pending";
+
+                // Unfiltered loads always restart at index 0 with an end index of 15, discarding
+                // any paging done before.
+                if (!isFilterEnabled)
+                {
+                    (BindingContext as ApprovalViewModel).StartIndex = 0;
+                    (BindingContext as ApprovalViewModel).EndIndex = 15;
+                    await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, "pending");
+                }
+                // Checks for null filterData, unlike AllListClicked, so an enabled filter without
+                // data loads nothing.
+                if (isFilterEnabled && filterData != null)
+                {
+                    // Filtered results arrive in one call, so load-on-demand is turned off to keep
+                    // paging from appending unfiltered items; only RefreshTapEvent turns it back
+                    // on.
+                    listView.IsLoadOnDemandEnabled = false;
+                    await (BindingContext as ApprovalViewModel).TaskFilter("Pending",
+                      filterData.Requested, filterData.Id, filterData.Type,
+                      filterData.FromDate.ToString(), filterData.ToDate.ToString());
+                }
+
+            }
+            catch (Exception ex)
+            {
+                // Errors here are shown to the user, while AllListClicked discards them silently.
+                await DisplayAlert("Exception", ex.Message, "ok");
+            }
+        }
+
+        /// <summary>
+        /// Same flow as PendingListClicked for the completed segment, sending "complete" to
+        /// GetTaskList and "Complete" to TaskFilter.
+        /// </summary>
+        async void AllListClicked(object sender, EventArgs e)
+        {
+            try
+            {
+                AllListButton.BackgroundColor = Color.Gray;
+
+                PendingListButton.BackgroundColor = Color.Transparent;
+
+                (BindingContext as ApprovalViewModel).TaskList.Clear();
+                (BindingContext as ApprovalViewModel).SegmentText = "Complete";
+
+                if (!isFilterEnabled)
+                {
+                    (BindingContext as ApprovalViewModel).StartIndex = 0;
+                    (BindingContext as ApprovalViewModel).EndIndex = 15;
+                    await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, "complete");
+                }
+                if (isFilterEnabled)
+                {
+                    listView.IsLoadOnDemandEnabled = false;
+                    await (BindingContext as ApprovalViewModel).TaskFilter("Complete",
+                      filterData.Requested, filterData.Id, filterData.Type,
+                      filterData.FromDate.ToString(), filterData.ToDate.ToString());
+                }
+
+            }
+            catch
+            {
+
+            }
+        }
+        async void ApproveClicked(object sender, EventArgs e)
+        {
+            ObservableCollection<TaskItemsModel> param = new ObservableCollection<TaskItemsModel>();
+
+            foreach (TaskItemsModel item in listView.SelectedItems)
+            {
+                item.ValidFrom = DateTime.Now;
+                item.ValidTo = DateTime.Now.AddDays(10);
+                param.Add(item);
+            }
+
+            // The second constructor argument is true only when exactly one task is selected; with
+            // none selected the page still opens with an empty collection.
+            if (listView.SelectedItems.Count == 1)
+            {
+                await Application.Current.MainPage.Navigation.PushAsync(new ApprovePage(param, true, true));
+            }
+            else
+            {
+                await Application.Current.MainPage.Navigation.PushAsync(new ApprovePage(param, false, true));
+            }
+        }
+
+        async void DelegateClicked(object sender, EventArgs e)
+        {
+            ObservableCollection<TaskItemsModel> param = new ObservableCollection<TaskItemsModel>();
+
+            foreach (TaskItemsModel item in listView.SelectedItems)
+            {
+                item.ValidFrom = DateTime.Now;
+                item.ValidTo = DateTime.Now.AddDays(10);
+                param.Add(item);
+            }
+
+            if (listView.SelectedItems.Count == 1)
+            {
+                await Application.Current.MainPage.Navigation.PushAsync(new DelegatePage(param, true, true));
+            }
+            else
+            {
+                await Application.Current.MainPage.Navigation.PushAsync(new DelegatePage(param, false, true));
+            }
+        }
+
+        async void RejectClicked(object sender, EventArgs e)
+        {
+            ObservableCollection<TaskItemsModel> param = new ObservableCollection<TaskItemsModel>();
+
+            foreach (TaskItemsModel item in listView.SelectedItems)
+            {
+                item.ValidFrom = DateTime.Now;
+                item.ValidTo = DateTime.Now.AddDays(10);
+                param.Add(item);
+            }
+
+            if (listView.SelectedItems.Count == 1)
+            {
+                await Application.Current.MainPage.Navigation.PushAsync(new RejectPage(param, true, true));
+            }
+            else
+            {
+                // Unlike approve and delegate, a multi-task reject passes false as the third
+                // argument as well.
+                await Application.Current.MainPage.Navigation.PushAsync(new RejectPage(param, false, false));
+            }
+        }
+
+        public async void FilterTapEvent(object sender, EventArgs e)
+        {
+            // DelegateFilter is handed to the filter page as its callback for returning the chosen
+            // filter.
+            await Application.Current.MainPage.Navigation.PushAsync(new ApprovalFilter(DelegateFilter));
+        }
+
+        public async void ProfileTapEvent(object sender, EventArgs e)
+        {
+            await Application.Current.MainPage.Navigation.PushAsync(new RequestProfile());
+        }
+
+        public void RefreshTapEvent(object sender, EventArgs e)
+        {
+            try
+            {
+                // These are the lower-case fields, distinct from PendingListButton and
+                // AllListButton, whose background colours the segment handlers change.
+                pendingListButton.Opacity = 1;
+                allListButton.Opacity = 0.5;
+                
+                // The refresh shade, loading text and animation are shown here but nothing on this
+                // page hides them again.
+                refreshShade.IsVisible = true;
+                loadingText.IsVisible = true;
+                loadingAnimation.IsVisible = true;
+                
+                listView.IsLoadOnDemandEnabled = true;
+
+                (BindingContext as ApprovalViewModel).TaskList.Clear();
+
+                // Clearing the filter state before the reload is what makes PendingListClicked
+                // take the unfiltered paging path instead of TaskFilter.
+                isFilterEnabled = false;
+                filterData = null;
+
+                listView.IsVisible = true;
+                filterImage.IsVisible = true;
+                filterText.IsVisible = true;
+                filterFrame.IsVisible = false;
+
+                // Reuses the pending handler with null arguments; it ignores both, and it clears
+                // the list again and resets paging to 0..15.
+                PendingListClicked(null, null);
+            }
+            catch(Exception ex)
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Opens details only outside multiple selection, where a tap selects items instead; the
+        /// segment text tells DetailsPage which list the task came from.
+        /// </summary>
+        async void OnItemTapped(object sender, ItemTapEventArgs e)
+        {
+            if (listView.SelectionMode != Telerik.XamarinForms.DataControls.ListView.SelectionMode.Multiple)
+            {
+                var _item = e.Item;
+
+                if (_item != null)
+                {
+                    var item = _item as TaskItemsModel;
+                    if (item != null)
+                    {
+                        await Application.Current.MainPage.Navigation.PushAsync(new DetailsPage(item, (BindingContext as ApprovalViewModel).SegmentText));
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Gesture path for opening details: the task arrives as the tap command parameter instead
+        /// of as the tapped item.
+        /// </summary>
+        async void OnItemClick(object sender, EventArgs e)
+        
+        {
+            try
+            {
+                if (listView.SelectionMode != Telerik.XamarinForms.DataControls.ListView.SelectionMode.Multiple)
+                {
+                    var _item = e as TappedEventArgs;
+
+                    if (_item != null)
+                    {
+                        var item = _item.Parameter as TaskItemsModel;
+                        if (item != null)
+                        {
+                            await Application.Current.MainPage.Navigation.PushAsync(new DetailsPage(item, (BindingContext as ApprovalViewModel).SegmentText));
+                        }
+                    }
+                }
+            }
+            catch(Exception ex)
+            {
+
+            }
+        }
+
+    }
+}

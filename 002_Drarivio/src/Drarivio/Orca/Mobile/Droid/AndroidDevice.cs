@@ -1,0 +1,15 @@
+using System.Text;
+using Android.Provider;
+using Xamarin.Forms;
+
+namespace Drarivio.Orca.Mobile.Droid
+{
+    public class AndroidDevice : IDevice
+    {
+        public string GetIdentifier()
+        {
+            // Reads the secure Android ID through the global Forms context.
+            return Settings.Secure.GetString(Forms.Context.ContentResolver, Settings.Secure.AndroidId);
+        }
+    }
+}
