@@ -1,6 +1,5 @@
 using Drarivio.Orca.Mobile.Data;
 using Drarivio.Orca.Mobile.Service;
-using Drarivio.Orca.Mobile.View;
 using Drarivio.Orca.Mobile.ViewModel;
 using Newtonsoft.Json;
 using System;
@@ -13,6 +12,8 @@ namespace Drarivio.Orca.Mobile
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AccessDetailsPage : ContentPage
     {
+        ObservableCollection<AccessDetails> AccessDetailsObservableList = new ObservableCollection<AccessDetails>();
+
         /// <summary>
         /// Fills the list only when online and the service reports "Success"; otherwise the shown
         /// list stays as it was.

@@ -1,6 +1,5 @@
 using System;
 using Drarivio.Orca.Mobile.ViewModel;
-using DrarivioMobile;
 using Rg.Plugins.Popup.Services;
 using Telerik.XamarinForms.DataControls.ListView;
 using Telerik.XamarinForms.Primitives;
@@ -10,16 +9,16 @@ using Xamarin.Forms.Xaml;
 
 namespace Drarivio.Orca.Mobile 
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AccessDetailsPage : ContentPage 
     {
-        ListViewModel listViewModel; 
-        ListModel listModel;
         int isCurrentVersionDetailsPage = 0;
-        BatchEntitlement btch;
-        public AccessDetailsPage()
+
+        /// <summary>
+        /// The list's item factory: one cell built from CreateAccessItemTemplate.
+        /// </summary>
+        object LoadDataTemplate()
         {
-           InitializeComponent();
+            return CreateAccessItemTemplate().CreateContent();
         }
 
         /// <summary>

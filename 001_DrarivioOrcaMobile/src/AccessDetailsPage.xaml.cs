@@ -1,6 +1,8 @@
+using Drarivio.Orca.Mobile.Service;
 using FFImageLoading.Forms;
 using Telerik.XamarinForms.DataControls;
 using Telerik.XamarinForms.DataControls.ListView;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace Drarivio.Orca.Mobile
@@ -27,6 +29,15 @@ namespace Drarivio.Orca.Mobile
         public AccessDetailsPage()
         {
             InitializeComponent();
+            // The card shows the access ProfilePage stored before opening this page.
+            EncryptDecrypt encryptdecrypt = new EncryptDecrypt();
+            AccountNameText.Text = encryptdecrypt.DecryptText(Preferences.Get("profileSelctedAccountName", ""));
+            DescriptionText.Text = encryptdecrypt.DecryptText(Preferences.Get("profileSelctedDescription", ""));
+            TypeText.Text = encryptdecrypt.DecryptText(Preferences.Get("profileAccountType", ""));
+            StatusText.Text = encryptdecrypt.DecryptText(Preferences.Get("profileSelctedStatus", ""));
+            ValidFromnText.Text = encryptdecrypt.DecryptText(Preferences.Get("profileSelctedValidFrom", ""));
+            ValidToText.Text = encryptdecrypt.DecryptText(Preferences.Get("profileSelctedValidTo", ""));
+            LoadAccessDetails();
         }
 
         /// <summary>

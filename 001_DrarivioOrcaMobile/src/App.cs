@@ -1,5 +1,4 @@
 using Drarivio.Orca.Mobile.Data;
-using Drarivio.Orca.Mobile.DependencyInterfaces;
 using Drarivio.Orca.Mobile.Service;
 using Rg.Plugins.Popup.Services;
 using System;

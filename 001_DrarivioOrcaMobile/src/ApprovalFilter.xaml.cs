@@ -15,9 +15,13 @@ namespace Drarivio.Orca.Mobile
         bool startDateSelected = false, endDateSelected = false;
         DateTime startDateTimeValue = DateTime.Now, endDateTimeValue = DateTime.Now;
         EncryptDecrypt encryptdecrypt = new EncryptDecrypt();
-        public ApprovalFilter()
+        /// <summary>
+        /// filterDelegate receives the chosen filter once the page has closed.
+        /// </summary>
+        public ApprovalFilter(TelerikApprovalPage.TaskDelegateFilter filterDelegate)
         {
             InitializeComponent();
+            FilterDelegate = filterDelegate;
         }
         public class Filter
         {
@@ -84,12 +88,23 @@ namespace Drarivio.Orca.Mobile
                 // The list page gets its paging index set to 15 whenever a filter is applied.
                 TelerikApprovalPage.LastIndexValue = 15;
                 // The page is popped before the delegate runs, so the list handles the criteria
-                // after it is back on screen. FilterDelegate is never assigned in this class, so
-                // it throws here if it was not set beforehand.
+                // after it is back on screen.
                 await Application.Current.MainPage.Navigation.PopAsync();
                 FilterDelegate(true, filter);
             }
         }
+        private void startDateValue_DateSelected(object sender, DateChangedEventArgs e)
+        {
+            startDateSelected = true;
+            startDateTimeValue = e.NewDate;
+        }
+
+        private void endDateValue_DateSelected(object sender, DateChangedEventArgs e)
+        {
+            endDateSelected = true;
+            endDateTimeValue = e.NewDate;
+        }
+
         public static string deviceTypeValue(string SourceDictionary,string DEFAULTVALUE)
         {
             return Preferences.Get(SourceDictionary,DEFAULTVALUE);

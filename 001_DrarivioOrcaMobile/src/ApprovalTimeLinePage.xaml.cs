@@ -1,6 +1,7 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Drarivio.Orca.Mobile.Data;
 using Drarivio.Orca.Mobile.ViewModel;
 
 namespace Drarivio.Orca.Mobile
@@ -38,15 +39,13 @@ namespace Drarivio.Orca.Mobile
 
         private async void TenerPuesta(object sender, EventArgs e)
         {
-            // Null when the BindingContext is not a TimeLineDataFactory.
-            TimeLineDataFactory viewModel = BindingContext as TimeLineDataFactory;
             if (e is TappedEventArgs myeventtap)
             {
-                TimeLine timeLine = myeventtap.Parameter as TimeLine;
-                // The tap passes the bound TimeLine as the parameter; the null-forgiving operators
-                // only silence warnings, so a missing context or parameter still reaches
-                // ShowComment.
-                viewModel!.ShowComment(timeLine!);
+                // The tap passes the bound approval chain entry as the parameter; its remarks are
+                // shown.
+                ApproveChainModel timeLine = myeventtap.Parameter as ApproveChainModel;
+                if (timeLine != null)
+                    await Application.Current.MainPage.DisplayAlert(timeLine.DisplayUserInfo, timeLine.Remarks, "Ok");
             }
         }
     }

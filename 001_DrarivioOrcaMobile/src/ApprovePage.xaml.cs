@@ -23,7 +23,8 @@ namespace Drarivio.Orca.Mobile
         /// </summary>
         ObservableCollection<TaskItemsModel> TaskLists = new ObservableCollection<TaskItemsModel>();
         /// <summary>
-        /// Never set in this file, so a successful submit always pops two pages.
+        /// Set from isStack: a page opened from a tab's own page pops once after a successful
+        /// submit, one opened from the details page pops that page too.
         /// </summary>
         bool isMainPage = false;
         EncryptDecrypt encryptdecrypt = new EncryptDecrypt();
@@ -76,10 +77,15 @@ namespace Drarivio.Orca.Mobile
             }
         }
 
-        public ApprovePage()
+        /// <summary>
+        /// canCheckin shows the single task's details, otherwise the count of tasks and targets.
+        /// </summary>
+        public ApprovePage(ObservableCollection<TaskItemsModel> items, bool canCheckin, bool isStack)
         {
 
             this.InitializeComponent();
+            isMainPage = isStack;
+            UpdatePage(items, canCheckin);
 
         }
         private async void ApproveDecline(object sender, EventArgs e)
@@ -100,7 +106,7 @@ namespace Drarivio.Orca.Mobile
                     var jsonString = JsonConvert.SerializeObject(TaskLists);
                     // "true" is passed as a string; the whole list goes in one request.
                     var responseOperation = await service.TaskApproval("true", jsonString);
-                    // A null or empty message leaves the popup open and the page in place.
+                    // A null or empty message closes the popup and leaves the page in place.
                     if (responseOperation != null && !string.IsNullOrEmpty(responseOperation.ResponseMessage))
                     {
                         Toast.ShowToast("Success", responseOperation.ResponseMessage, 2000);
@@ -114,7 +120,20 @@ namespace Drarivio.Orca.Mobile
                         {
                             await Application.Current.MainPage.Navigation.PopAsync();
                         }
-
+                        // The task list drops any filter and reloads its pending tasks.
+                        MessagingCenter.Send<object, string>(this, "FilterPopupToUpdateUI", "Cleared");
+                    }
+                    else if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                    {
+                        await PopupNavigation.Instance.RemovePageAsync(obj);
+                    }
+                }
+                else
+                {
+                    Toast.ShowToast("Warning", "No Connection to Server!", 2000);
+                    if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                    {
+                        await PopupNavigation.Instance.RemovePageAsync(obj);
                     }
                 }
 

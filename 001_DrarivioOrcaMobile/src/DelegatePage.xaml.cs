@@ -3,11 +3,8 @@ using Drarivio.Orca.Mobile.Service;
 using Xamarin.Forms;
 using Drarivio.Orca.Mobile.Controls;
 using Xamarin.Essentials;
-using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Contracts;
-using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Extensions;
-using Rg.Plugins.Popup.Interfaces.Animations;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms.Xaml;
@@ -28,16 +25,24 @@ namespace Drarivio.Orca.Mobile
         Dictionary<long, string> dataItems = new Dictionary<long, string>();
         string delegateUser = string.Empty;
         ObservableCollection<TaskItemsModel> TaskLists = new ObservableCollection<TaskItemsModel>();
+        /// <summary>
+        /// Set from isStack: a page opened from a tab's own page pops once after a successful
+        /// delegation, one opened from the details page pops that page too.
+        /// </summary>
         private bool isMainPage = false;
         public DelegatePage()
         {
             InitializeComponent();
         }
 
-        public DelegatePage(ObservableCollection<TaskItemsModel> items, bool singleItem)
+        /// <summary>
+        /// canCheckin shows the single task's details, otherwise the count of tasks and targets.
+        /// </summary>
+        public DelegatePage(ObservableCollection<TaskItemsModel> items, bool canCheckin, bool isStack)
         {
             InitializeComponent();
-            UpdatePage(items, singleItem);
+            isMainPage = isStack;
+            UpdatePage(items, canCheckin);
         }
 
         /// <summary>
@@ -111,8 +116,7 @@ namespace Drarivio.Orca.Mobile
                 {
                     item.Comments = reason.Text;
                 }
-                // If there is no connection, nothing is sent and the loading popup is not removed
-                // on this path.
+                // If there is no connection, nothing is sent.
                 var connected = await service.ConnectivityCheck();
 
                 if (connected == true)
@@ -128,13 +132,15 @@ namespace Drarivio.Orca.Mobile
                         {
                             await PopupNavigation.RemovePageAsync(popupPage);
                         }
-                        // The first pop removes this page. isMainPage is never set to true here,
-                        // so a second pop always follows and also removes the page beneath it.
+                        // The first pop removes this page; unless it was opened from a tab's own
+                        // page, a second pop also removes the page beneath it.
                         await App.Current.MainPage.Navigation.PopAsync();
                         if (!isMainPage)
                         {
                             await App.Current.MainPage.Navigation.PopAsync();
                         }
+                        // The task list drops any filter and reloads its pending tasks.
+                        MessagingCenter.Send<object, string>(this, "FilterPopupToUpdateUI", "Cleared");
                     }
                     else
                     {
@@ -142,6 +148,14 @@ namespace Drarivio.Orca.Mobile
                         {
                             await PopupNavigation.RemovePageAsync(popupPage);
                         }
+                    }
+                }
+                else
+                {
+                    Toast.ShowToast("Warning", "No Connection to Server!", 2000);
+                    if (PopupNavigation.PopupStack?.Count >= 1)
+                    {
+                        await PopupNavigation.RemovePageAsync(popupPage);
                     }
                 }
             }

@@ -30,10 +30,12 @@ namespace Drarivio.Orca.Mobile
         /// Constructor for DetailsPage.
         /// </summary>
         /// <param name="item">Pending Task Item</param>
-        public DetailsPage(TaskItemsModel item)
+        /// <param name="segment">The list the task came from; only pending tasks can be acted on</param>
+        public DetailsPage(TaskItemsModel item, string segment)
         {
             InitializeComponent();
             this.taskItem = item;
+            this.actionStack.IsVisible = segment != null && segment.ToLower() == "pending";
         }
         #endregion
 
@@ -103,6 +105,16 @@ namespace Drarivio.Orca.Mobile
 
 
         #region Events
+
+        /// <summary>
+        /// Takes the validity dates as they stand in the pickers onto the task.
+        /// </summary>
+        private TaskItemsModel UpdateTask(TaskItemsModel item)
+        {
+            item.ValidFrom = this.ValidFromDatepicker.Date;
+            item.ValidTo = this.ValidToDatepicker.Date;
+            return item;
+        }
 
         /// <summary>
         /// Occurs on decline button click.

@@ -98,7 +98,7 @@ namespace Drarivio.Orca.Mobile
                         Preferences.Set("LastLoginIPAddress", encryptdecrypt.EncryptText(string.IsNullOrEmpty(loginlogs.IPAddress) ? "-" : loginlogs.IPAddress));
                         Preferences.Set("LastLoginClientType", encryptdecrypt.EncryptText(string.IsNullOrEmpty(loginlogs.ClientType) ? "-" : loginlogs.ClientType));
                         Preferences.Set("LastLoginLocation", encryptdecrypt.EncryptText(loginlogs.Location == null ? "-" : loginlogs.Location));
-                        Preferences.Set("LastLoginTime", encryptdecrypt.EncryptText("dsadasd"));
+                        Preferences.Set("LastLoginTime", encryptdecrypt.EncryptText(loginlogs.LoginTime.ToString()));
 
                     }
                     // Set even when the response deserializes to null, so the approval screen can

@@ -16,10 +16,9 @@ namespace Drarivio.Orca.Mobile
         }
         private async void Accept_Button_Clicked(object sender, EventArgs e)
         {
-            // The default passed to Preferences.Get equals the value compared against, so an unset
-            // "LoggedInVia" key takes this branch only if DecryptText returns its input unchanged
-            // for that default.
-            if (encryptdecrypt.DecryptText(Preferences.Get("LoggedInVia", "appleBarcode")) == "appleBarcode" || encryptdecrypt.DecryptText(Preferences.Get("LoggedInVia", "oldBarcode")) == "oldBarcode")
+            // Only the demo and older barcodes store "LoggedInVia"; a server registration leaves it
+            // unset, so the empty default sends it to the server branch below.
+            if (encryptdecrypt.DecryptText(Preferences.Get("LoggedInVia", "")) == "appleBarcode" || encryptdecrypt.DecryptText(Preferences.Get("LoggedInVia", "")) == "oldBarcode")
             {
                 Preferences.Set("LicenseAccepted", encryptdecrypt.EncryptText("true"));
                 await Navigation.PushAsync(new HomePage());
@@ -29,9 +28,8 @@ namespace Drarivio.Orca.Mobile
             {
                 var drarivioService = new DrarivioService();
 
-                // This pops the current top page before the service call, so the later
-                // RemovePage(this) runs after this page may already have left the stack.
-                await Navigation.PopAsync();       
+                // The page stays on the stack during the call; it leaves it once, through
+                // RemovePage(this) after the home page is pushed.
                 LoadingPopup popup = new LoadingPopup();
                 await MP.PopupNavigation.PushAsync(popup, true);
                    

@@ -6,7 +6,6 @@ using FFImageLoading.Forms;
 using ProgressRingControl.Forms.Plugin;
 using Telerik.XamarinForms.DataControls.ListView;
 using Telerik.XamarinForms.Primitives;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -44,23 +43,8 @@ namespace Drarivio.Orca.Mobile
 
         public static void SetCurrentPage(MultiPage<Page> multiPage, Page page) => multiPage.CurrentPage = page;
 
-        /// <summary>
-        /// Stores raw function pointers in a fixed order, so code reading the table by index relies
-        /// on these slot numbers, and each pointer type must match the stored method's signature.
-        /// </summary>
         private static unsafe void InitializeMethodTable()
         {
-            // Nine slots, one per helper below; adding a helper means raising this size.
-            SignalProgramFiles = new nint[9];
-            SignalProgramFiles[0] = (nint)(delegate*<LoginApproval, StackLayout>)&GetNoData;
-            SignalProgramFiles[1] = (nint)(delegate*<VisualElement, bool, void>)&SetVisible;
-            SignalProgramFiles[2] = (nint)(delegate*<LoginApproval, Grid>)&GetLoginAppdata;
-            SignalProgramFiles[3] = (nint)(delegate*<VisualElement, bool, void>)&SetIsVisible;
-            SignalProgramFiles[4] = (nint)(delegate*<Element, Element>)&GetParent;
-            SignalProgramFiles[5] = (nint)(delegate*<Element, Element>)&GetParentElement;
-            SignalProgramFiles[6] = (nint)(delegate*<MultiPage<Page>, IList<Page>>)&GetChildren;
-            SignalProgramFiles[7] = (nint)(delegate*<IList<Page>, int, Page>)&GetPageAt;
-            SignalProgramFiles[8] = (nint)(delegate*<MultiPage<Page>, Page, void>)&SetCurrentPage;
         }
     }
 }

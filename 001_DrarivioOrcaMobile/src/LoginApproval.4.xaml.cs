@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Drarivio.Orca.Mobile.Controls;
 using Drarivio.Orca.Mobile.Data;
-using Drarivio.Orca.Mobile.Repository;
 using Drarivio.Orca.Mobile.Service;
 using Rg.Plugins.Popup.Services;
 using Telerik.XamarinForms.Input;
@@ -79,14 +78,14 @@ namespace Drarivio.Orca.Mobile
                             // Null or empty server data, or JSON that deserializes to null, closes
                             // this modal and signals the scanner page with true.
                             await Navigation.PopModalAsync(true);
-                            QRPageDelegate(true);
+                            QRPageDelegate?.Invoke(true);
                         }
 
                     }
                     else
                     {
                         await Navigation.PopModalAsync(true);
-                        QRPageDelegate(true);
+                        QRPageDelegate?.Invoke(true);
                     }
                    
 
@@ -96,7 +95,7 @@ namespace Drarivio.Orca.Mobile
                     Toast.ShowToast("Warning", "No Connection to Server!", 2000);
 
                     await Navigation.PopModalAsync(true);
-                    QRPageDelegate(true);
+                    QRPageDelegate?.Invoke(true);
                 }
 
                 // The loading popup is removed only when the popup stack is not empty, so
@@ -120,7 +119,7 @@ namespace Drarivio.Orca.Mobile
             if (await DisplayAlert("Warning!", "Please login into your account or Please contact the administrator!", null, "Ok") == false)
             {
                 await Navigation.PopModalAsync(true);
-                QRPageDelegate(true);
+                QRPageDelegate?.Invoke(true);
             }
                        
         }

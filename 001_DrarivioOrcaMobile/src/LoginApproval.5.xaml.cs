@@ -13,6 +13,11 @@ namespace Drarivio.Orca.Mobile
 {
     public partial class LoginApproval : ContentPage
     {
+        private void OnApprove_Clicked(object sender, EventArgs e)
+        {
+            FingerprintAuthenticate();
+        }
+
         /// <summary>
         /// This is async void, so a caller cannot await it, and exceptions from the awaited calls
         /// are not returned to a caller.
@@ -71,22 +76,22 @@ namespace Drarivio.Orca.Mobile
                             // the user on this page.
                             if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "Notification")
                             {
-                                await Application.Current.MainPage.Navigation.PushAsync(new HomePage());
+                                await Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(new HomePage());
                             }
                             else if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "QRScanPage")
                             {
                                 await this.Navigation.PopModalAsync();
-                                this.QRPageDelegate(true);
+                                this.QRPageDelegate?.Invoke(true);
                             }
                             else if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                             {
                                 await this.Navigation.PopModalAsync();
-                                this.stepupPageDelegate(true);
+                                this.stepupPageDelegate?.Invoke(true);
                             }
                             else if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                             {
                                 await this.Navigation.PopModalAsync();
-                                this.notificationPageDelegate(true);
+                                this.notificationPageDelegate?.Invoke(true);
                             }
                         }
                         else
@@ -99,22 +104,22 @@ namespace Drarivio.Orca.Mobile
 
                             if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "Notification")
                             {
-                                await Application.Current.MainPage.Navigation.PushAsync(new HomePage());
+                                await Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(new HomePage());
                             }
                             else if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "QRScanPage")
                             {
                                 await this.Navigation.PopModalAsync();
-                                this.QRPageDelegate(true);
+                                this.QRPageDelegate?.Invoke(true);
                             }
                             else if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                             {
                                 await this.Navigation.PopModalAsync();
-                                this.stepupPageDelegate(true);
+                                this.stepupPageDelegate?.Invoke(true);
                             }
                             else if (respons == false && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                             {
                                 await this.Navigation.PopModalAsync();
-                                this.notificationPageDelegate(true);
+                                this.notificationPageDelegate?.Invoke(true);
                             }
                         }
                     }
@@ -130,22 +135,22 @@ namespace Drarivio.Orca.Mobile
                         // shows no alert. The opener's delegate still receives true.
                         if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "Notification")
                         {
-                            await Application.Current.MainPage.Navigation.PushAsync(new HomePage());
+                            await Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(new HomePage());
                         }
                         else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "QRScanPage")
                         {
                             await this.Navigation.PopModalAsync();
-                            this.QRPageDelegate(true);
+                            this.QRPageDelegate?.Invoke(true);
                         }
                         else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                         {
                             await this.Navigation.PopModalAsync();
-                            this.stepupPageDelegate(true);
+                            this.stepupPageDelegate?.Invoke(true);
                         }
                         else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                         {
                             await this.Navigation.PopModalAsync();
-                            this.notificationPageDelegate(true);
+                            this.notificationPageDelegate?.Invoke(true);
                         }
                     }
                 }

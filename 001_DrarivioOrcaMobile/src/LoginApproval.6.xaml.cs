@@ -8,10 +8,9 @@ using Xamarin.Forms.Xaml;
 
 namespace Drarivio.Orca.Mobile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LoginApproval : ContentPage
     {
-        private async void OnApprove_Clicked(object sender, EventArgs e)
+        private async void OnReject_Clicked(object sender, EventArgs e)
         {
             var request = new Plugin.Fingerprint.Abstractions.AuthenticationRequestConfiguration("MyDrarivio",
                                         "Please authenticate youself to continue further");
@@ -63,17 +62,17 @@ namespace Drarivio.Orca.Mobile
                                 // The modal is popped before the opener's delegate is called, so
                                 // the opener runs with this page already gone.
                                 await Navigation.PopModalAsync();
-                                QRPageDelegate(true);
+                                QRPageDelegate?.Invoke(true);
                             }
                             else if (!alertResult && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                             {
                                 await Navigation.PopModalAsync();
-                                stepupPageDelegate(true);
+                                stepupPageDelegate?.Invoke(true);
                             }
                             else if (!alertResult && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                             {
                                 await Navigation.PopModalAsync();
-                                notificationPageDelegate(true);
+                                notificationPageDelegate?.Invoke(true);
                             }
                         }
                         else
@@ -87,17 +86,17 @@ namespace Drarivio.Orca.Mobile
                             else if (!alertResult && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "QRScanPage")
                             {
                                 await Navigation.PopModalAsync();
-                                QRPageDelegate(true);
+                                QRPageDelegate?.Invoke(true);
                             }
                             else if (!alertResult && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                             {
                                 await Navigation.PopModalAsync();
-                                stepupPageDelegate(true);
+                                stepupPageDelegate?.Invoke(true);
                             }
                             else if (!alertResult && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                             {
                                 await Navigation.PopModalAsync();
-                                notificationPageDelegate(true);
+                                notificationPageDelegate?.Invoke(true);
                             }
                         }
                         responseData = null;
@@ -119,17 +118,17 @@ namespace Drarivio.Orca.Mobile
                         else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "QRScanPage")
                         {
                             await Navigation.PopModalAsync();
-                            QRPageDelegate(true);
+                            QRPageDelegate?.Invoke(true);
                         }
                         else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                         {
                             await Navigation.PopModalAsync();
-                            stepupPageDelegate(true);
+                            stepupPageDelegate?.Invoke(true);
                         }
                         else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                         {
                             await Navigation.PopModalAsync();
-                            notificationPageDelegate(true);
+                            notificationPageDelegate?.Invoke(true);
                         }
                     }
                     drarivioService = null;

@@ -44,24 +44,24 @@ namespace Drarivio.Orca.Mobile
                 // stays open.
                 if (!answer && encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "Notification")
                 {
-                    await Application.Current.MainPage.Navigation.PushAsync(new HomePage());
+                    await Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(new HomePage());
                 }
                 else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "QRScanPage")
                 {
                     // The modal is popped before the delegate runs, so the returning screen gets
                     // true only after it is back on top.
                     await this.Navigation.PopModalAsync();
-                    QRPageDelegate(true);
+                    QRPageDelegate?.Invoke(true);
                 }
                 else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "StepupPage")
                 {
                     await this.Navigation.PopModalAsync();
-                    stepupPageDelegate(true);
+                    stepupPageDelegate?.Invoke(true);
                 }
                 else if (encryptdecrypt.DecryptText(Preferences.Get("ScanPage", string.Empty)) == "NotificationPage")
                 {
                     await this.Navigation.PopModalAsync();
-                    notificationPageDelegate(true);
+                    notificationPageDelegate?.Invoke(true);
                 }
             }
         }

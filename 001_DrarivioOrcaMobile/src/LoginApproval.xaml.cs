@@ -1,8 +1,5 @@
 using FFImageLoading.Forms;
-using Drarivio.Orca.Resource;
-using Drarivio.Orca.Utilities.Model;
 using ProgressRingControl.Forms.Plugin;
-using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Telerik.XamarinForms.Input;
@@ -31,134 +28,64 @@ namespace Drarivio.Orca.Mobile
         {
            
             InitializeComponent();
-           
+            // Opened as the main page on a push notification: the request is fetched and shown here.
+            Preferences.Set("ScanPage", encryptdecrypt.EncryptText("Notification"));
+            CheckPushNotificationData();
+        }
+        public LoginApproval(OfflineNotificationPage.NotificationPageDelegate notificationPageDelegate)
+        {
+            InitializeComponent();
+            this.notificationPageDelegate = notificationPageDelegate;
+            Preferences.Set("ScanPage", encryptdecrypt.EncryptText("NotificationPage"));
+            // The opener has stored the request under the Last* keys.
+            UpdateUI();
+        }
+        public LoginApproval(QRScanPage.QRScanPageDelegate qRScanPageDelegate, string scanPage)
+        {
+            InitializeComponent();
+            QRPageDelegate = qRScanPageDelegate;
+            // The request is shown once the scanned secret comes in through ShowQRScanResult.
+            Preferences.Set("ScanPage", encryptdecrypt.EncryptText(scanPage));
+        }
+        public LoginApproval(StepupPage.StepupPageDelegate stepupPageDelegate, string scanPage)
+        {
+            InitializeComponent();
+            this.stepupPageDelegate = stepupPageDelegate;
+            Preferences.Set("ScanPage", encryptdecrypt.EncryptText(scanPage));
+            UpdateUI();
         }
         private void ProcessofflinePushData()
         {
             try
             {
-                // All preferences are wiped when an earlier status exists that is not Failed and
-                // no decision has been made in this session.
-                if (Preferences.ContainsKey(WidgetLabelControls.LoginStatus) && Status == false && Preferences.Get(WidgetLabelControls.LoginStatus, WidgetLabelControls.Failed) != WidgetLabelControls.Failed)
-                {
-                    Preferences.Clear();
-                }
                 if (Status == false)
                 {
-                    // Status values are stored encrypted as "<status>,<current time>".
-                    string resetStatus = encryptdecrypt.EncryptText(WidgetLabelControls.AlreadyLoggedInResetPasscode + "," + System.DateTime.Now);
-                    Preferences.Set(WidgetLabelControls.LoginStatus, resetStatus);
-                    if (Preferences.ContainsKey(WidgetLabelControls.LoginMessage))
-                    {
-                        string message = encryptdecrypt.DecryptText(Preferences.Get(WidgetLabelControls.LoginMessage, ""));
-                        if (message != "")
-                        {
-                            var offlineDetails = message.Split(',');
-                            if (offlineDetails.Length > 0)
-                            {
-                                if (offlineDetails.Length > 10)
-                                {
-                                    // A comma inside field 9 splits it in two, so fields 9 and 10
-                                    // are joined back together. Any fields after index 10 are left
-                                    // out.
-                                    offlineDetails[9] = offlineDetails[9] + "," + offlineDetails[10];
-                                }
                                 bgImg.IsVisible = noData.IsVisible = false;
                                 loginAppdata.IsVisible = true;
 
-                                DateTime time = DateTime.Now;
-                                // The time defaults to now when field 8 is empty, which gives the
-                                // full window below. DateTime.Parse throws on text it cannot
-                                // parse, and that exception ends the whole method in the catch.
-                                if (!string.IsNullOrEmpty(offlineDetails[8]))
-                                {
-                                    time = DateTime.Parse(offlineDetails[8]);
-                                    loginTime.Text = UiConstants.Requestedon + " - " + time.ToString(UiConstants.DisplayDateformat);
-                                }
-                                IPAddress.Text = UiConstants.IPaddress + " - " + offlineDetails[3];
-                                UserDetails.Text = UiConstants.Forlablel + offlineDetails[5];
+                                DateTime time = DateTime.Parse(encryptdecrypt.DecryptText(Preferences.Get("LastLoginTime", DateTime.Now.ToString())));
+                                loginTime.Text = "Requested on" + " - " + time.ToString("dd MMM yyyy hh:mm:ss tt");
+                                IPAddress.Text = "IP Address" + " - " + encryptdecrypt.DecryptText(Preferences.Get("LastLoginIPAddress", "-"));
+                                UserDetails.Text = "For : " + encryptdecrypt.DecryptText(Preferences.Get("LastLoginUser", "-"));
                                 // Quotes are stripped from the location field before it is shown.
-                                offlineDetails[7] = offlineDetails[7].Replace("\"", "");
+                                string location = encryptdecrypt.DecryptText(Preferences.Get("LastLoginLocation", "-")).Replace("\"", "");
 
-                                ClientType.Text = offlineDetails[4];
-                                if (offlineDetails.Length > 9)
-                                {
+                                ClientType.Text = encryptdecrypt.DecryptText(Preferences.Get("LastLoginClientType", "-"));
                                     // Only the part before the first '|' is shown as the
                                     // application name.
-                                    Application.Text = offlineDetails[9].Split('|')[0];
-                                }
+                                    Application.Text = encryptdecrypt.DecryptText(Preferences.Get("LastApplicationId", "-")).Split('|')[0];
 
-                                Location.Text = UiConstants.NearLocation + ": " + offlineDetails[7];
+                                Location.Text = "Near Location" + ": " + location;
 
                                 
-                                // This is the seconds left in a 5-minute window measured from the
-                                // request time. A request made 2 minutes ago gives 300 - 120 =
-                                // 180. A result of exactly zero is replaced by the full 300.
-                                int loginseconds = (int)((time.AddMinutes(5) - DateTime.Now).TotalSeconds);
-                                setFinish((loginseconds == 0) ? 300 : loginseconds);
-                            }
-                        }
-
-                    }
-                    else
-                    {
-                        // Placeholder details and a full 300-second countdown are shown when no
-                        // login message is stored.
-                        bgImg.IsVisible = noData.IsVisible = false;
-                        loginAppdata.IsVisible = true;
-                        DateTime time = DateTime.Now;
-                        loginTime.Text = UiConstants.Requestedon + " - " + time.ToString(UiConstants.DisplayDateformat);
-                        IPAddress.Text = UiConstants.IPaddress + " - " + "203.0.113.3";
-                        UserDetails.Text = UiConstants.Forlablel + "Appname";
-                        if (!string.IsNullOrEmpty(UserDetails.Text))
-                        {
-                            Application.Text = UserDetails.Text.Split(':')[0];
-                        }
-                        ClientType.Text = "Mobile";
-                        Location.Text = UiConstants.NearLocation + "12 Sample Road";
-                        setFinish(300);
-                    }
+                                // This is the seconds left until the stored expiry; a request with
+                                // none left has expired.
+                                int loginseconds = (int)((DateTime.Parse(encryptdecrypt.DecryptText(Preferences.Get("LastExpiredTime", DateTime.Now.ToString()))) - DateTime.Now).TotalSeconds);
+                                if (loginseconds > 0) setFinish(loginseconds); else IsFingerPrintAvailable();
                 }
             }
             catch (Exception e)
             {
-            }
-        }
-        public void CheckLoginDetailbyLoginsecret(string logindetails)
-        {
-            try
-            {
-                this.isLoading = false;
-                this.TapGestureRecognizer_timer_Tapped1(null,null);
-                if (logindetails != null)
-                {
-                    if (logindetails.Contains("Success"))
-                    {
-                        string loginresult = OrcaGeneric.status(logindetails);
-                        OrcaGeneric.CompletelabalResult(loginresult);
-                    }
-                    else
-                    {                        
-                        string loginresult = OrcaGeneric.status(logindetails);
-                        // The third comma-separated field of the response is stored as the login
-                        // message and then shown through ProcessofflinePushData.
-                        var result = logindetails.Split(',');
-                        OrcaGeneric.CompletelabalResult(loginresult);
-                        // The status is reset before the message is reprocessed. While Status is
-                        // false, ProcessofflinePushData sets the same reset status again.
-                        string status = encryptdecrypt.EncryptText(WidgetLabelControls.AlreadyLoggedInResetPasscode + "," + DateTime.Now);
-                        Preferences.Set(WidgetLabelControls.LoginStatus, status);
-                        if(result.Length > 2)
-                        {
-                            Preferences.Set(WidgetLabelControls.LoginMessage, result[2]);
-                            ProcessofflinePushData();
-                        }
-                    }
-                }
-            }
-            catch(Exception ex)
-            {
-                OrcaGeneric.UpdateErrorMessage("Log-app approval:8A- " + ex.Message, "Crash");
             }
         }
         double InitialTimerAngle, FinalTimerAngle, TimerAngle;
@@ -175,12 +102,11 @@ namespace Drarivio.Orca.Mobile
                 InitialTimerAngle = 0;
                 bool hideprogressText = false;
 
-                // The loop ends early when a decision has been recorded (Status true with a stored
-                // status) or when isExit is set. Otherwise it ends when the ring reaches 360
-                // degrees.
+                // The loop ends early when a decision has been made (Status true) or when isExit
+                // is set. Otherwise it ends when the ring reaches 360 degrees.
                 while (InitialTimerAngle < 360)
                 {
-                    if (Preferences.ContainsKey(WidgetLabelControls.LoginStatus) && Status == true)
+                    if (Status == true)
                     {
                         break;
                     }
@@ -192,13 +118,13 @@ namespace Drarivio.Orca.Mobile
                     progressRing.Progress = InitialTimerAngle / 360;
 
 
-                    // InitialTimerAngle / FinalTimerAngle is the number of ticks done so far. With
-                    // TimerSec 300, after 10 ticks this value is 300 - 10 = 290.
+                    // InitialTimerAngle / FinalTimerAngle is the number of ticks done so far, so this
+                    // is the seconds left: with TimerSec 300, after 10 ticks it is 300 - 10 = 290.
                     var secondsspent = Convert.ToInt32(TimerSec - (InitialTimerAngle / FinalTimerAngle));
 
                     if (secondsspent > TimerSec)
                     {
-                        progressText.Text = UiConstants.lessten;
+                        progressText.Text = "Less than 20 seconds left";
                         hideprogressText = true;
                     }
                     else
@@ -207,44 +133,29 @@ namespace Drarivio.Orca.Mobile
                         // stops this branch from being taken again.
                         if (secondsspent < 20 && hideprogressText == false)
                         {
-                            progressText.Text = UiConstants.lessten;
+                            progressText.Text = "Less than 20 seconds left";
                             hideprogressText = true;
                         }
                         else
                         {
-                            progressText.Text = (TimerSec - secondsspent) + " " + UiConstants.Secondsleft; ;
+                            progressText.Text = secondsspent + " " + "Seconds left"; ;
                         }
                     }
                     await System.Threading.Tasks.Task.Delay(1000);
                     }
-                // The timeout outcome is recorded and the page switched only when the starting
-                // window was under 100 seconds. It is also skipped if a decision was already
-                // recorded.
-                if (TimerSec < 100)
-                {
-                    if (Preferences.ContainsKey(WidgetLabelControls.LoginStatus) && Status == true)
+                // The window ran out with no decision made: the request has expired, unless the
+                // user has left the page.
+                    if (Status == true)
                     {
 
                     }
                     else
                     {
-                        OrcaGeneric.CompletelabalResult(TimerNotificationIcon.ToString());
                         if (isExit == false)
                         {
-                            // This assumes the page sits inside a MultiPage, and it switches to
-                            // that parent's last child. A different parent makes the cast throw,
-                            // and the empty catch below swallows it.
-                            var tabbedPage = ((MultiPage<Page>)Parent);
-                            var children = tabbedPage.Children;
-                            var items = children[children.Count - 1];
-
-                            ((MultiPage<Page>)tabbedPage).CurrentPage = items;
+                            IsFingerPrintAvailable();
                         }
-                       
-                        string status = encryptdecrypt.EncryptText(WidgetLabelControls.FailedtoLogin + "," + DateTime.Now);
-                        Preferences.Set(WidgetLabelControls.LoginStatus, status);
                     }
-                   }
                 }
                 catch (Exception e)
                 {
@@ -254,19 +165,15 @@ namespace Drarivio.Orca.Mobile
         {
             try
             {
-                // Preference and control updates run on the main thread because this can be called
-                // from a background thread.
-                device.BeginInvokeOnMainThread(() => {
-                    string status = encryptdecrypt.EncryptText(WidgetLabelControls.ApprovedSuccessful + "," + DateTime.Now);
-                    Preferences.Set(WidgetLabelControls.LoginStatus, status);
-                    // Setting Status makes the running countdown loop stop on its next tick.
-                    Status = true;
-                    progressText.Text = WidgetLabelControls.ApprovedSuccessful;
-                    // Both buttons are disabled so that only one decision is made per request.
-                    ApproveButton.IsEnabled = RejectButton.IsEnabled = false;
-                    progressRing.Progress = 1;
-                    bgImg.IsVisible = noData.IsVisible = true;
-                    loginAppdata.IsVisible = false;
+                // Control updates run on the main thread because this can be called from a
+                // background thread.
+                Device.BeginInvokeOnMainThread(() => {
+                    // A new request: the countdown runs until a decision is made or it expires.
+                    Status = false;
+                    isExit = false;
+                    ApproveButton.IsEnabled = RejectButton.IsEnabled = true;
+                    progressRing.Progress = 0;
+                    ProcessofflinePushData();
                 });
             }
             catch (Exception e)
@@ -278,14 +185,11 @@ namespace Drarivio.Orca.Mobile
         {
             try
             {
-                device.BeginInvokeOnMainThread(() => {
-                    string status = encryptdecrypt.EncryptText(WidgetLabelControls.FailedtoLogin + "," + DateTime.Now);
-                    Preferences.Set(WidgetLabelControls.LoginStatus, status);
+                Device.BeginInvokeOnMainThread(() => {
+                    // The server is told which user answered the scanned request.
+                    SaveUserUsingLoginSecret();
                     Status = true;
-                    progressText.Text = WidgetLabelControls.Rejectsuccessful;
-                    // This removes every stored key, including the rejection status set just
-                    // above.
-                    Preferences.Clear();
+                    // Both buttons are disabled so that only one decision is made per request.
                     ApproveButton.IsEnabled = RejectButton.IsEnabled = false;
                     progressRing.Progress = 1;
                     bgImg.IsVisible = noData.IsVisible = true;

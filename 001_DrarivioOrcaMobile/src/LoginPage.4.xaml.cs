@@ -128,8 +128,8 @@ namespace Drarivio.Orca.Mobile
                 bool net = await drarivioService.ConnectivityCheck();
                 if (net)
                 {
-                    // Only the "Success" and "Fail" statuses are handled. Any other status leaves
-                    // the popup open and the stored settings in place.
+                    // "Success" goes on with the registration. Any other status ("Fail",
+                    // "Unauthorized", "") closes the popup and shows the server's message.
                     ResponseData responseData = await drarivioService.VerifyDevice();
                     if (responseData.Status == "Success")
                     {
@@ -263,10 +263,9 @@ namespace Drarivio.Orca.Mobile
                             // deadline also reaches this block.
                             if (DateTime.Now > Date2)
                             {
-                                // Cleanup runs only when scanSuccess reads "true". If the deadline
-                                // passes with no success, scanSuccess was never set here, and this
-                                // block does nothing unless an earlier value is still stored.
-                                if (encryptdecrypt.DecryptText(Preferences.Get("scanSuccess", "false")) == "true")
+                                // Cleanup runs only when scanSuccess does not read "true": a
+                                // registration that timed out is removed, a confirmed one is kept.
+                                if (encryptdecrypt.DecryptText(Preferences.Get("scanSuccess", "false")) != "true")
                                 {
                                     Preferences.Remove("serverIP");
                                     Preferences.Remove("serverPort");
@@ -358,7 +357,7 @@ namespace Drarivio.Orca.Mobile
                         }
                                 
                     }
-                    else if (responseData.Status == "Fail")
+                    else
                     {
                         if (PopupNavigation.PopupStack?.Count > 0)
                         {
@@ -614,10 +613,10 @@ namespace Drarivio.Orca.Mobile
                                 }
                             }
                             // Same timing rule as the older branch. The cleanup runs only if
-                            // scanSuccess reads "true" after the deadline has passed.
+                            // scanSuccess does not read "true" after the deadline has passed.
                             if (DateTime.Now > Date2)
                             {
-                                if (encryptdecrypt.DecryptText(Preferences.Get("scanSuccess", "false")) == "true")
+                                if (encryptdecrypt.DecryptText(Preferences.Get("scanSuccess", "false")) != "true")
                                 {
                                     Preferences.Remove("protocol");
                                     Preferences.Remove("serverIP");

@@ -6,7 +6,6 @@ using Xamarin.Forms.Internals;
 
 namespace Drarivio.Orca.Mobile
 {
-    [XamlFilePath("MyDelegation.xaml")]
     public partial class MyDelegation : Xamarin.Forms.ContentPage
     {
         public MyDelegation()

@@ -11,8 +11,7 @@ namespace Drarivio.Orca.Mobile
         public MyNotification()
         {
             InitializeComponent();
-            // The list declares its own view model in XAML, so its Notifications do not come from
-            // this instance.
+            // The list inherits this view model and shows its NotificationList.
             BindingContext = new NotificationViewmodel(Navigation);
         }
 

@@ -6,6 +6,11 @@ namespace Drarivio.Orca.Mobile
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class NewDelegateTask : ContentPage
 	{
+		public NewDelegateTask()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Wraps InitializeComponent so setup code outside the page can build the XAML tree; call
 		/// it before any getter below, because the named fields such as taskPicker stay null until

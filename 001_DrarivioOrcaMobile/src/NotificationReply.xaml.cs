@@ -14,18 +14,8 @@ using Xamarin.Forms.Xaml.Internals;
 
 namespace Drarivio.Orca.Mobile
 {
-	[XamlFilePath("NotificationReply.xaml")]
 	public partial class NotificationReply : global::Xamarin.Forms.ContentPage
 	{
-		[global::System.CodeDom.Compiler.GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private global::FFImageLoading.Forms.CachedImage bgImg;
-
-		[global::System.CodeDom.Compiler.GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private global::FFImageLoading.Forms.CachedImage latestApprovalUserImage;
-
-		[global::System.CodeDom.Compiler.GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private global::FFImageLoading.Forms.CachedImage ShowMoreOTPButton;
-
 		/// <summary>
 		/// These arrays hold raw function addresses, so each entry's meaning comes only from its
 		/// position. Readers index them by number, so inserting, removing or reordering an entry
@@ -59,7 +49,6 @@ namespace Drarivio.Orca.Mobile
 			// The loader table is built first and the page table last. Code that reads the page
 			// table can therefore rely on the loader table already being set.
 			InitializeLoaderProxies();
-			mdataShortInlineVar();
 			InitializePageProxies();
 		}
 
@@ -74,7 +63,6 @@ namespace Drarivio.Orca.Mobile
 				// Each cast names the exact parameter and return types. If a target method's
 				// signature changes, the matching cast stops compiling instead of storing a
 				// mismatched pointer.
-				array[0] = (nint) (delegate*<ContentPage, void>) &CopyrightAbort;
 				array[1] = (nint) (delegate*<NotificationReply, void>) &CallInitializeComponent;
 				array[2] = (nint) (delegate*<NotificationReply, CachedImage>) &GetLatestApprovalUserImage;
 				array[3] = (nint) (delegate*<string, ImageSource>) &ToImageSource;
@@ -117,8 +105,6 @@ namespace Drarivio.Orca.Mobile
 
 		public static bool CanProvideContentFor(ResourceLoader.ResourceLoadingQuery arg)
 			=> ResourceLoader.CanProvideContentFor(arg);
-
-		public static void CallInitComponentRuntime(NotificationReply arg) => arg.__InitComponentRuntime();
 
 		/// <summary>
 		/// The provider may be null when no one has registered it. InvokeXamlFileProvider then
@@ -348,7 +334,7 @@ namespace Drarivio.Orca.Mobile
 
 		public static BindableProperty GetColumnSpacingProperty() => Grid.ColumnSpacingProperty;
 
-		public static BindableProperty GetPaddingProperty() => Layout.PaddingProperty;
+		public static BindableProperty GetPaddingProperty() => Xamarin.Forms.Layout.PaddingProperty;
 
 		/// <summary>
 		/// The four values are left, top, right and bottom. For example, (10, 20, 10, 0) gives 10

@@ -102,7 +102,7 @@ namespace Drarivio.Orca.Mobile
         public static void GetTimeSpanArrayArgumentNullException(BindableObject e, BindableProperty x, object @as) => e.SetValue(x, @as);
         public static BindableProperty PROCESSORIDARRAYEntryPointFlags() => Grid.RowSpacingProperty;
         public static BindableProperty StringBuilderAnsiList() => Grid.ColumnSpacingProperty;
-        public static BindableProperty setMethodNameGetMember() => Layout.PaddingProperty;
+        public static BindableProperty setMethodNameGetMember() => Xamarin.Forms.Layout.PaddingProperty;
         /// <summary>
         /// Thickness order is left, top, right, bottom, which differs from CSS's top, right,
         /// bottom, left. For example, 10, 0, 10, 0 gives horizontal padding only.
@@ -230,7 +230,6 @@ namespace Drarivio.Orca.Mobile
         /// </summary>
         public static BindableProperty IsAutoLayoutsetLongDatePattern() => BindingContextProperty;
         public static void EnumeratorConstructor(BindableObject e, BindableProperty x, object @as) => e.SetValue(x, @as);
-        private static bq GetCreationTimeUtcRunSynchronously() => new bq();
         /// <summary>
         /// The template calls this factory each time it creates an item view, so each call must
         /// return a new view. Returning a shared instance would place one view in several parents.
@@ -246,7 +245,6 @@ namespace Drarivio.Orca.Mobile
         public static void EnumParamsServerException(BindableObject e, BindableProperty x, object @as) => e.SetValue(x, @as);
         public static BindableProperty KerbProxyLogonInTypeVariableCountFlag() => Telerik.XamarinForms.DataControls.RadListView.LayoutDefinitionProperty;
         public static void DefineTypeCurrentManagedThreadId(BindableObject e, BindableProperty x, object @as) => e.SetValue(x, @as);
-        private static br CompletedBarrierPhaseFinished() => new br();
         public static BindableProperty ExceptionDispatchInfoVersionAdded() => Telerik.XamarinForms.DataControls.RadListView.ItemSwipeContentTemplateProperty;
         public static BindableProperty StageComponentFilegetEventHandleIntPtr() => Telerik.XamarinForms.DataControls.ItemStyle.BackgroundColorProperty;
         public static void QueryValuesIsName(BindableObject e, BindableProperty x, object @as) => e.SetValue(x, @as);

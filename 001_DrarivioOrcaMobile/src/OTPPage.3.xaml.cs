@@ -1,4 +1,3 @@
-using FFImageLoading.Forms.Args;
 using Plugin.Fingerprint;
 using Rg.Plugins.Popup.Extensions;
 using System;
@@ -69,11 +68,12 @@ namespace Drarivio.Orca.Mobile
                                 serviceName = issuer + " " + serviceName;
                                 if (digit == "6" || digit == "8")
                                 {
+                                    // Saved before the pop, so the list shows the account when
+                                    // the page appears again.
+                                    OTPHandler.saveOTPDetails(serviceName, secretKey, algorithm, digit, interval, "");
                                     // The scanner page is popped only on success, so after an
                                     // error alert scanning goes on.
                                     await Navigation.PopAsync();
-
-                                    OTPHandler.saveOTPDetails(serviceName, secretKey, algorithm, digit, interval, "");
                                     DisplayAlert("New OTP Generated Successfully", serviceName + "\n" + "", "OK");
                                 } else
                                 {

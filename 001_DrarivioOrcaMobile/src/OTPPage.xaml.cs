@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using Drarivio.Orca.Mobile.ViewModel;
 using Newtonsoft.Json;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using Drarivio.Orca.Mobile.Service;
 using Drarivio.Orca.Mobile.Controls;
 
@@ -32,7 +31,7 @@ namespace Drarivio.Orca.Mobile
 
         async void LoadProgressPage()
         {
-            if (Preferences.Get("PALogin", null) == "Show")
+            if (encryptdecrypt.DecryptText(Preferences.Get("PALogin", null)) == "Show")
             {
                 foreach (var item in OTPList)
                 {
@@ -45,19 +44,21 @@ namespace Drarivio.Orca.Mobile
                         var neSecond = (int.Parse(item.timeStep) - 1).ToString();
                         item.secondsRemaining = neSecond;
                         item.secondsRemainingChar = neSecond;
-                        item.otpPass = EncryptGenerate(1,item);
+                        // A fresh generation also lines the countdown up with the clock again.
+                        item.OTPPassSecret = EncryptGenerate(0,item);
+                        item.otpPass = OTPCode(0, item);
                     }
                    
 
                     item.OTPTime = Double.Parse(item.secondsRemaining) / Double.Parse(item.timeStep);
-                    Console.WriteLine(item.OTPTime);
+                    Debug.WriteLine(item.OTPTime);
                     if (Double.Parse(item.secondsRemaining) >= 3)
                     {
-                        Console.WriteLine("OTPTime RED");
+                        Debug.WriteLine("OTPTime RED");
                     }
                     else
                     {
-                        Console.WriteLine("OTPTime green");
+                        Debug.WriteLine("OTPTime green");
                     }
                     
                 }
@@ -92,10 +93,6 @@ namespace Drarivio.Orca.Mobile
             catch (Exception ex)
             {
                 Debug.WriteLine(ex.Message);
-                var sent = new OTPViewModel();
-                sent.MaxItems = 2;
-                sent.Title = "Error";
-                sent.Message = "OTP Error";
 
                 
             }
@@ -107,7 +104,7 @@ namespace Drarivio.Orca.Mobile
             string otppass = "";
             var base32 = Albireo.Base32.Base32Encoding.Standard;
             var dirty_key_bytes = base32.ToBytes(encryptdecrypt.DecryptText(item.AccountKey));
-            var key_bytes = new byte[dirty_key_bytes.Length - (dirty_key_bytes.Length % 8)];
+            var key_bytes = new byte[dirty_key_bytes.Length];
             Array.Copy(dirty_key_bytes, key_bytes, key_bytes.Length);
             OtpHashMode hashType;
 
@@ -123,6 +120,8 @@ namespace Drarivio.Orca.Mobile
                 var totpTimer = new Totp(key_bytes, step: int.Parse(item.timeStep), mode: hashType, totpSize: int.Parse(item.passDigit));
 
                 otppass = encryptdecrypt.EncryptText(totpTimer.ComputeTotp());
+                item.secondsRemaining = totpTimer.RemainingSeconds().ToString();
+                item.secondsRemainingChar = item.secondsRemaining;
 
                 string concatvalue = String.Concat(item.secondsRemaining + item.timeStep);
 
@@ -188,11 +187,11 @@ namespace Drarivio.Orca.Mobile
         protected override async void OnAppearing()
         {
 
-            string preference = Preferences.Get("MY_OTP", null);
+            string preference = encryptdecrypt.DecryptText(Preferences.Get("MY_OTP", null));
 
             int hasSent = 0;
 
-            TimeSpan time = Utility.GetUnixEpoch();
+            TimeSpan time = DateTime.UtcNow - new DateTime(1970, 1, 1);
             string totpGeneCache = Preferences.Get("TOTP_TIMER", null);
 
             int totpGeneInt = 0;
@@ -216,10 +215,8 @@ namespace Drarivio.Orca.Mobile
 
                         foreach (var item in OTPList)
                         {
-                            if (item.timeStep == "30")
-                            {
-                                item.otpPass = OTPCode(item.timeStep == "30" ? 0 : 1, item);
-                            }
+                            item.OTPPassSecret = EncryptGenerate(0, item);
+                            item.otpPass = OTPCode(item.timeStep == "30" ? 0 : 1, item);
                         }
                         hasSent = 1;
                     }
@@ -250,11 +247,7 @@ namespace Drarivio.Orca.Mobile
 
                 try
                 {
-                    bool isAuthorisedDevice = await App.ValidateAPICall();
-                    if (!isAuthorisedDevice)
-                        return;
-
-                    Console.WriteLine("LOAD PROGESS >>>>>>>>>>>");
+                    Debug.WriteLine("LOAD PROGESS >>>>>>>>>>>");
                     LoadProgressPage();
                 }
                 catch (Exception exception)
@@ -267,15 +260,19 @@ namespace Drarivio.Orca.Mobile
 
         }
 
+        bool totpTimerStarted;
+
+        /// <summary>
+        /// Starts the page's one-second tick once; each tick runs the countdown of every account.
+        /// </summary>
         void TotpCode()
         {
+            if (totpTimerStarted)
+                return;
+            totpTimerStarted = true;
 
-            Device.StartTimer(TimeSpan.FromSeconds(0), () =>
+            Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                {
-                   bool isAuthorisedDevice = App.ValidateAPICall().Result;
-                   if (!isAuthorisedDevice)
-                       return false;
-
                    var duress = Preferences.ContainsKey("AA_COUNTER_NUMBER");
 
                    var isCreate = Preferences.ContainsKey("AA_IsAnnonymous");
@@ -292,6 +289,7 @@ namespace Drarivio.Orca.Mobile
                         }
 
 
+                        totpTimerStarted = false;
                         return false;
                     }
 
@@ -311,15 +309,13 @@ namespace Drarivio.Orca.Mobile
                        OTPProgess.UpdateProgress(1);
 
                        Console.WriteLine($"OTP Feb 16:3");
-                       TotpCode();
 
                        Preferences.Set("LOAD_OTP", "FALSE");
-
-                       return false;
                    }
 
-                  
-                   if (DateTimeNow == null)
+                   system_timer_timer_elapsed(null, null);
+
+                   if (DateTimeNow == null || OTPList.Count == 0)
                    {
                        return true;
                    }
@@ -337,7 +333,6 @@ namespace Drarivio.Orca.Mobile
                    if (seconds_remaining <= 0)
                    {
                        Console.WriteLine($"OTP STILL LOADED: ");
-                       TotpCode();
                    }
 
 

@@ -13,6 +13,11 @@ namespace Drarivio.Orca.Mobile
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OfflineNotificationPage : ContentPage
     {
+        public OfflineNotificationPage()
+        {
+            InitializeComponent();
+        }
+
         public OfflineNotificationPage(NotificationPageDelegate notificationPageDelegate)
         {
             InitializeComponent();           

@@ -25,13 +25,20 @@ namespace Drarivio.Orca.Mobile
         }
 
         /// <summary>
-        /// Runs every time the page comes into view, so the device check and the push to
-        /// ChangePassword repeat when the user navigates back here. If biometrics are unavailable
-        /// or the check fails, the page simply stays put.
+        /// The account status is fetched each time the page comes into view.
         /// </summary>
-        protected override async void OnAppearing()
+        protected override void OnAppearing()
         {
             base.OnAppearing();
+            getData();
+        }
+
+        /// <summary>
+        /// Opens ChangePassword after the device check. If biometrics are unavailable or the check
+        /// fails, the page simply stays put.
+        /// </summary>
+        async void onChangeClicked(object sender, EventArgs e)
+        {
             // Passing true lets the device fall back to its PIN or passcode when no fingerprint is
             // enrolled, matching AllowAlternativeAuthentication below.
             if (await CrossFingerprint.Current.IsAvailableAsync(true))
@@ -80,7 +87,7 @@ namespace Drarivio.Orca.Mobile
                     LastLoginIPValue.Text = encryptdecrypt.DecryptText(Preferences.Get("LastLoginIP", " "));
 
                     //Last MFA Method
-                    var MFAMethod = (string)jsonString.SelectToken("MFAMethod111");
+                    var MFAMethod = (string)jsonString.SelectToken("MFAMethod");
                     // A missing token becomes a dash, matching the XAML placeholder, so a dash is
                     // stored instead of null.
                     MFAMethod = (MFAMethod == null ? "-" : MFAMethod);

@@ -10,7 +10,6 @@ using Drarivio.Orca.Mobile.Controls;
 
 namespace Drarivio.Orca.Mobile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProfilePage : ContentPage
     {
         /// <summary>

@@ -7,8 +7,6 @@ namespace Drarivio.Orca.Mobile
     using Xamarin.Forms.Xaml;
 
     using Drarivio.Orca.Mobile.Service;
-    using Xamarin.CommunityToolkit.Extensions;
-    using Xamarin.CommunityToolkit.UI.Views;
     using Newtonsoft.Json.Linq;
     using FFImageLoading.Cache;
     using FFImageLoading;
@@ -21,12 +19,14 @@ namespace Drarivio.Orca.Mobile
         public SettingsPage()
         {
             InitializeComponent();
+            // The branding is refreshed from the server each time the page is built.
+            doGetComm();
         }
 
         private async void SettingsTheme3_Tapped(object sender, EventArgs e)
         {
             // RequestedTheme reflects any UserAppTheme override, so each tap flips the current
-            // look. If the theme is Unspecified, neither branch runs and nothing changes.
+            // look. An Unspecified theme switches to Dark.
             if (Application.Current.RequestedTheme == OSAppTheme.Dark)
             {
                 Preferences.Set("currentTheme", encryptdecrypt.EncryptText("Light"));
@@ -35,7 +35,7 @@ namespace Drarivio.Orca.Mobile
                 await ImageService.Instance.InvalidateCacheAsync(CacheType.Memory);
                 Application.Current.UserAppTheme = OSAppTheme.Light;
             }
-            else if (Application.Current.RequestedTheme == OSAppTheme.Light)
+            else
             {
                 Preferences.Set("currentTheme", encryptdecrypt.EncryptText("Dark"));
                 await ImageService.Instance.InvalidateCacheAsync(CacheType.Memory);

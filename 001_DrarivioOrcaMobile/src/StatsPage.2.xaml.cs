@@ -8,31 +8,25 @@ using Telerik.XamarinForms.DataControls.ListView;
 using Drarivio.Orca.Mobile.Service;
 using static Telerik.XamarinForms.DataControls.RadListView;
 using FFImageLoading.Transformations;
-using Drarivio.Orca.Mobile.Models;
 
 namespace Drarivio.Orca.Mobile
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StatsPage : ContentPage
     {
-        private EncryptDecrypt encryptdecrypt;
-
-        public StatsPage()
-        {
-            InitializeComponent();
-        }
-
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            // Loads the rings, today's tasks and the code each time the page shows.
+            OnTapped(this, EventArgs.Empty);
             encryptdecrypt = new EncryptDecrypt();
-            var secretKey = Xamarin.Essentials.Preferences.Get("key", "");
+            var secretKey = Xamarin.Essentials.Preferences.Get("secretKey", "");
             var decrytedKey = encryptdecrypt.DecryptText(secretKey);
             var bytes = Base32Encoding.ToBytes(decrytedKey);
-            // The generator uses the default 30-second step.
-            var totp = new Totp(bytes);
+            // The generator uses the stored tokenInAppSec step.
+            var totp = new Totp(bytes, step: int.Parse(encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("tokenInAppSec", "30"))));
             
-            // Seconds left until the current 30-second code period ends, read once here; after
+            // Seconds left until the current code period ends, read once here; after
             // this the lambda counts down on its own instead of asking the generator again.
             int seconds = totp.RemainingSeconds();
             this.TimeLabel.Text = seconds.ToString();

@@ -1,10 +1,7 @@
-using Drarivio.Orca.Mobile.Constants;
 using Drarivio.Orca.Mobile.Controls;
 using Drarivio.Orca.Mobile.Data;
 using Drarivio.Orca.Mobile.Service;
 using Drarivio.Orca.Mobile.ViewModel;
-using Drarivio.Orca.Mobile.Views.Collections_Module;
-using Drarivio.Orca.Mobile.Views.DigitalTokenScreen;
 using FFImageLoading.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -12,6 +9,7 @@ using OtpNet;
 using ProgressRingControl.Forms.Plugin;
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 using Telerik.XamarinForms.DataControls.ListView;
 using Xamarin.Essentials;
@@ -20,23 +18,18 @@ using Xamarin.Forms.Xaml;
 
 namespace Drarivio.Orca.Mobile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("StatsPage.xaml")]
     public partial class StatsPage : ContentPage
     {
         #region PageLifeCycleMethods
-        public StatsPage()
-        {
-            InitializeComponent();
-        }
         public async void OnTapped(object o, EventArgs e)
         {
-            // The bindings are set up again on every tap, and each call starts another one-second
-            // timer through ShowInitials.
+            // The bindings are set up again on every tap; ShowInitials starts its one-second
+            // timer only once.
             WhenVm();
-            // DummyRecords runs first, so the list has placeholder rows while GetTaskList is still
-            // awaiting.
+            // DummyRecords runs first, so the rings have placeholder rows while the dashboard data
+            // and GetTaskList are still awaiting.
             await (BindingContext as RingStatsViewModel).DummyRecords();
+            await (BindingContext as RingStatsViewModel).GetDashboardProgressData();
             await (BindingContext as RingStatsViewModel).GetTaskList();
 
 
@@ -55,29 +48,22 @@ namespace Drarivio.Orca.Mobile
                 // NavigationPage tab. If the parent chain is different, tabs is null and the
                 // resulting exception is swallowed silently.
                 TabbedPage tabs = ((Element)this).Parent.Parent as TabbedPage;
-                // Children[3] is the fourth tab. With fewer tabs the index throws, and the catch
+                // The OTP tab is found by its title. Without that tab, First throws, and the catch
                 // ignores it.
-                tabs.CurrentPage = tabs.Children[3];
+                tabs.CurrentPage = tabs.Children.First(p => p.Title == "OTP");
             }
             catch (Exception) { }
         }
 
         public async void PushToTokenLogin(object o, EventArgs e)
         {
-            // The 0 is passed straight to the settings check. The call is not awaited, so the
-            // handler returns at once.
-            AppStateManager.GetInstance().CheckingBiometryAndPinnSettingsForDigitalTokens(Application.Current.MainPage.Navigation, 0);
         }
         async void PushToNotificationsPage(object o, EventArgs e)
         {
             try
             {
                 TabbedPage tabs = ((Element)this).Parent.Parent as TabbedPage;
-                // The page built here is never shown. Only the tab switch below changes what the
-                // user sees.
-                NotificationsPage notif = new NotificationsPage();
-                notif.BindingContext = tabs;
-                tabs.CurrentPage = tabs.Children[3];
+                tabs.CurrentPage = tabs.Children.First(p => p.Title == "My Notifications");
             }
             catch (Exception ex)
             {
@@ -232,12 +218,49 @@ namespace Drarivio.Orca.Mobile
         }
         public async void ShowInitials(bool flag)
         {
-            // Device.StartTimer keeps firing for as long as UpdateTokenTick returns true, so every
-            // call adds a separate one-second tick.
-            Device.StartTimer(new TimeSpan(0, 0, 1), UpdateTokenTick);
+            // Device.StartTimer keeps firing for as long as UpdateTokenTick returns true, so the
+            // one-second tick is started only on the first call.
+            UpdateTokenTick();
+            if (!tokenTimerStarted)
+            {
+                tokenTimerStarted = true;
+                Device.StartTimer(new TimeSpan(0, 0, 1), UpdateTokenTick);
+            }
             ShowOTPText.IsVisible = false;
             OTPText.IsVisible = true;
             OTPProgess.IsVisible = true;
+        }
+
+        bool tokenTimerStarted;
+
+        /// <summary>
+        /// Shows the TOTP of the stored secret (step tokenInAppSec) and the share of its period
+        /// still left; returns true so the timer keeps ticking.
+        /// </summary>
+        bool UpdateTokenTick()
+        {
+            try
+            {
+                int step = int.Parse(encryptdecrypt.DecryptText(Preferences.Get("tokenInAppSec", "30")));
+                Totp totp = new Totp(Base32Encoding.ToBytes(encryptdecrypt.DecryptText(Preferences.Get("secretKey", ""))), step: step);
+                RingStatsViewModel vm = BindingContext as RingStatsViewModel;
+                vm.currentPasswordOTP = totp.ComputeTotp();
+                vm.ProgressbarOTP = (double)totp.RemainingSeconds() / step;
+            }
+            catch (Exception ex)
+            { }
+            return true;
+        }
+
+        /// <summary>
+        /// Same as UpdateTokenTick, and also writes the seconds left into TimeLabel.
+        /// </summary>
+        bool UpdateTokenWithSecondsTick()
+        {
+            UpdateTokenTick();
+            int step = int.Parse(encryptdecrypt.DecryptText(Preferences.Get("tokenInAppSec", "30")));
+            TimeLabel.Text = Math.Round((BindingContext as RingStatsViewModel).ProgressbarOTP * step).ToString();
+            return true;
         }
         #endregion
 

@@ -3,12 +3,12 @@ using Plugin.Fingerprint.Abstractions;
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Timers;
 using Drarivio.Orca.Mobile.Data;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
-using static Drarivio.Orca.Mobile.Toast.ToastHelper;
 using ZXing.Net.Mobile.Forms;
 
 namespace Drarivio.Orca.Mobile
@@ -44,9 +44,9 @@ namespace Drarivio.Orca.Mobile
         private async void OnViewAllTapped(object sender, EventArgs e)
         {
             var tabbedPage = Parent.Parent as TabbedPage;
-            // Index 4 assumes this page sits two levels below a TabbedPage with at least five
-            // children; a different hierarchy gives a null tabbedPage or an out-of-range index.
-            tabbedPage.CurrentPage = tabbedPage.Children[4];
+            // The My Task tab is found by its title; this assumes the page sits two levels below a
+            // TabbedPage, and without that tab the current tab stays.
+            tabbedPage.CurrentPage = tabbedPage.Children.FirstOrDefault(p => p.Title == "My Task") ?? tabbedPage.CurrentPage;
         }
 
         private async void OnApproveTapped(object sender, EventArgs e)

@@ -37,7 +37,6 @@ namespace Drarivio.Orca.Mobile
                 // "." binds the whole item, so the click handler receives the list item itself as
                 // CommandParameter rather than one of its properties.
                 button.SetBinding(Button.CommandParameterProperty, new Binding("."));
-                button.Clicked += OnActionButtonClicked;
 
                 grid.Children.Add(button);
                 // Column 1 is the Auto column, so the button hugs the right edge while the Star
@@ -83,6 +82,7 @@ namespace Drarivio.Orca.Mobile
                 };
 
                 var ring = new ProgressRing();
+                ring.SetBinding(ProgressRing.ProgressValueProperty, "Percentage");
                 grid.Children.Add(ring);
                 Grid.SetRow(ring, 0);
 
@@ -92,9 +92,9 @@ namespace Drarivio.Orca.Mobile
                     WidthRequest = 100,
                     FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label))
                 };
-                // OneWay means edits to Title on the item update the caption, but the label never
+                // OneWay means edits to Name on the item update the caption, but the label never
                 // writes back.
-                label.SetBinding(Label.TextProperty, new Binding("Title", BindingMode.OneWay));
+                label.SetBinding(Label.TextProperty, new Binding("Name", BindingMode.OneWay));
                 grid.Children.Add(label);
                 Grid.SetRow(label, 1);
 

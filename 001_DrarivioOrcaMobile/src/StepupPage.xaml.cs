@@ -28,6 +28,13 @@ namespace Drarivio.Orca.Mobile
         }
         public delegate void StepupPageDelegate(bool val);
 
+        async void StepupDeleagteVoid(bool value)
+        {
+            // Only a true result closes this page; false leaves it open.
+            if (value)
+                await Navigation.PopAsync();
+        }
+
         /// <summary>
         /// This is async void, so callers cannot await it or observe its exceptions.
         /// </summary>
@@ -65,7 +72,7 @@ namespace Drarivio.Orca.Mobile
                         dateTime = dateTime.AddMinutes(1);
                         Xamarin.Essentials.Preferences.Set("LastExpiredTime", encryptdecrypt.EncryptText(dateTime.ToString()));
                         string Date = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("LastLoginTime", ""));
-                        await Navigation.PushModalAsync(new LoginApproval(StepupDeleagteVoid, "StepupPage"));
+                        await Navigation.PushModalAsync(new LoginApproval(new StepupPageDelegate(StepupDeleagteVoid), "StepupPage"));
                     }
                     else
                     {

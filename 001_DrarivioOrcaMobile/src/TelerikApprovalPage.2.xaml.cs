@@ -14,29 +14,8 @@ namespace Drarivio.Orca.Mobile
 {
     public partial class TelerikApprovalPage : ContentPage
     {
-        /// <summary>
-        /// Fills a twelve-slot table of raw function pointers. A caller must cast each slot back to
-        /// exactly the signature used when it was stored. The runtime never checks the cast, so a
-        /// mismatched slot index or signature misbehaves without raising any error.
-        /// </summary>
         private static unsafe void InitializeMethodTable()
         {
-            // Assigning a new array replaces the whole table. Readers that copied the old
-            // reference keep the old slots, and the size must cover the highest index stored
-            // below.
-            CloseMethodMemoryFailPoint = new nint[12];
-            CloseMethodMemoryFailPoint[0] = (nint)(delegate*<BindableObject, object>)&EmitWriteLineAsymmetricSignatureFormatter;
-            CloseMethodMemoryFailPoint[1] = (nint)(delegate*<ApprovalViewModel, bool, void>)&IsFinalSetSymCustomAttribute;
-            CloseMethodMemoryFailPoint[2] = (nint)(delegate*<ApprovalViewModel, bool, void>)&setAppDomainInitializerArgumentsRegisterForFullGCNotification;
-            CloseMethodMemoryFailPoint[3] = (nint)(delegate*<TelerikApprovalPage, RadListView>)&ObjectAceMergeLogic;
-            CloseMethodMemoryFailPoint[4] = (nint)(delegate*<RadListView, ObservableCollection<object>>)&GetReplyMessageConcurrentScheduler;
-            CloseMethodMemoryFailPoint[5] = (nint)(delegate*<Collection<object>, void>)&getMessageJulianEra;
-            CloseMethodMemoryFailPoint[6] = (nint)(delegate*<ApprovalViewModel, bool, void>)&GetStringArraygetIsSecurityTransparent;
-            CloseMethodMemoryFailPoint[7] = (nint)(delegate*<ApprovalViewModel, string, void>)&CODEBASELASTMODRunAndSave;
-            CloseMethodMemoryFailPoint[8] = (nint)(delegate*<TelerikApprovalPage, FFImageLoading.Forms.CachedImage>)&IValueTupleInternalEventWaitHandleSecurity;
-            CloseMethodMemoryFailPoint[9] = (nint)(delegate*<string, ImageSource>)&getSettingsConsoleSpecialKey;
-            CloseMethodMemoryFailPoint[10] = (nint)(delegate*<FFImageLoading.Forms.CachedImage, ImageSource, void>)&FormatBadDateTimeCalendarGenerateGuidForType;
-            CloseMethodMemoryFailPoint[11] = (nint)(delegate*<ApprovalViewModel, Telerik.XamarinForms.DataControls.ListView.SelectionMode, void>)&MetadataImportLaunchApp;
         }
 
         /// <summary>
@@ -73,27 +52,8 @@ namespace Drarivio.Orca.Mobile
 
         public static void SetSelectionMode(ApprovalViewModel e, Telerik.XamarinForms.DataControls.ListView.SelectionMode x) => e.SelectionMode = x;
 
-        /// <summary>
-        /// Eight-slot pointer table for the segment switch between view and edit mode. The slot
-        /// order is the contract with readers: 0 reads the binding context, 1–2 read the view
-        /// model, 3–4 compare the segment text, and 5–7 write the modes and the selection mode.
-        /// </summary>
         private static unsafe void InitializeSegmentMethodTable()
         {
-            // The size must stay equal to the number of slots filled below. Assigning a new array
-            // discards any earlier table.
-            SafeCspKeyHandleDeclaredEvents = new nint[8];
-            SafeCspKeyHandleDeclaredEvents[0] = (nint)(delegate*<BindableObject, object>)&GetBindingContext;
-            SafeCspKeyHandleDeclaredEvents[1] = (nint)(delegate*<ApprovalViewModel, Telerik.XamarinForms.DataControls.ListView.SelectionMode>)&GetSelectionMode;
-            SafeCspKeyHandleDeclaredEvents[2] = (nint)(delegate*<ApprovalViewModel, string>)&GetSegmentText;
-            SafeCspKeyHandleDeclaredEvents[3] = (nint)(delegate*<string, string>)&ToLower;
-            // The comparison slot sits next to the lowering slot because the segment text is meant
-            // to be lowered before it is compared. Reordering these slots changes which function a
-            // reader calls at that index.
-            SafeCspKeyHandleDeclaredEvents[4] = (nint)(delegate*<string, string, bool>)&AreNotEqual;
-            SafeCspKeyHandleDeclaredEvents[5] = (nint)(delegate*<ApprovalViewModel, bool, void>)&SetIsEditMode;
-            SafeCspKeyHandleDeclaredEvents[6] = (nint)(delegate*<ApprovalViewModel, bool, void>)&SetIsViewMode;
-            SafeCspKeyHandleDeclaredEvents[7] = (nint)(delegate*<ApprovalViewModel, Telerik.XamarinForms.DataControls.ListView.SelectionMode, void>)&SetSelectionMode;
         }
 
         public static AsyncVoidMethodBuilder CreateSegmentAsyncBuilder() => AsyncVoidMethodBuilder.Create();
@@ -136,12 +96,6 @@ namespace Drarivio.Orca.Mobile
         /// built from the compiled steps.
         /// </summary>
         public static bool CanProvideContentFor(ResourceLoader.ResourceLoadingQuery e) => ResourceLoader.CanProvideContentFor(e);
-
-        /// <summary>
-        /// Loads the page from XAML at run time instead of building the element tree in code. It is
-        /// used only on the loader or file-provider path.
-        /// </summary>
-        public static void InitComponentRuntime(TelerikApprovalPage e) => e.__InitComponentRuntime();
 
         /// <summary>
         /// May return null when no provider is installed. InvokeXamlFileProvider would then throw,

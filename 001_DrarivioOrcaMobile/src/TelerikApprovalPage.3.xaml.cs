@@ -62,7 +62,7 @@ namespace Drarivio.Orca.Mobile
     public static void GetCompressedStackIConnectionPoint(BindableObject e, BindableProperty x, object @as) => e.SetValue(x, @as);
     public static BindableProperty RsaKeyExchangeToCharArray() => Grid.RowSpacingProperty;
     public static BindableProperty DXYNVarpop() => Grid.ColumnSpacingProperty;
-    public static BindableProperty EnumeratorCommandLineFile() => Layout.PaddingProperty;
+    public static BindableProperty EnumeratorCommandLineFile() => Xamarin.Forms.Layout.PaddingProperty;
     /// <summary>
     /// Argument order is left, top, right, bottom. For example, 10, 0, 10, 5 pads only the sides
     /// and the bottom.

@@ -3,7 +3,6 @@ using Drarivio.Orca.Mobile.ViewModel;
 using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Threading.Tasks;
-using Telerik.XamarinForms.Common;
 using Telerik.XamarinForms.DataControls;
 using Telerik.XamarinForms.DataControls.ListView;
 using Xamarin.Forms;
@@ -11,9 +10,11 @@ using Xamarin.Forms.Xaml;
 
 namespace Drarivio.Orca.Mobile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TelerikApprovalPage : ContentPage
     {
+        bool IsOnLoadMore;
+        bool isSearchClicked;
+
         protected override void OnAppearing()
         {
             base.OnAppearing();
@@ -42,15 +43,29 @@ namespace Drarivio.Orca.Mobile
                    LastIndexValue = 15;
                }
            });
+            // The confirm popup of the approve, reject and un-delegate actions reports the user's
+            // "Yes" here.
+            MessagingCenter.Unsubscribe<object, Common.Application.ApprovalPopUpOption>(this, "ConfirmPopup");
+            MessagingCenter.Subscribe<object, Common.Application.ApprovalPopUpOption>(this, "ConfirmPopup", (sender, option) =>
+            {
+                if (option == Common.Application.ApprovalPopUpOption.Approve || option == Common.Application.ApprovalPopUpOption.MultiApprove)
+                    ApproveClassMembers(this);
+                else if (option == Common.Application.ApprovalPopUpOption.Reject || option == Common.Application.ApprovalPopUpOption.MultiReject)
+                    RejectClassMembers(this);
+                else if (option == Common.Application.ApprovalPopUpOption.UnDelegate)
+                    UnDelegateClassMembers(this);
+            });
         }
 
         /// <summary>
-        /// Runs CancelClicked before the first load, and then the initial Pending page is fetched
-        /// only when no filter is active. The first page covers the range 0 to 15.
+        /// Binds the view model, runs CancelClicked before the first load, and then the initial
+        /// Pending page is fetched only when no filter is active. The first page covers the range
+        /// 0 to 15.
         /// </summary>
         public TelerikApprovalPage()
         {
             InitializeComponent();
+            this.BindingContext = new ApprovalViewModel(Navigation);
             CancelClicked(null, null);
             if (!isFilterEnabled)
             {
@@ -66,10 +81,14 @@ namespace Drarivio.Orca.Mobile
         private async void OnFilterClicked(object sender, EventArgs eventArgs)
         {
             (BindingContext as ApprovalViewModel).TaskList.Clear();
-            // The popup gets the current segment and login type. Results come back through the
-            // "FilterPopupToUpdateUI" message.
-            FilterPopup filterPopup = new FilterPopup(segment, loginType);
-            await Navigation.PushPopupAsync(filterPopup);
+        }
+
+        /// <summary>
+        /// The ApprovalFilter page hands the chosen filter back through this callback.
+        /// </summary>
+        private void DelegateFilter(bool isFilter, ApprovalFilter.Filter filter)
+        {
+            Filter((BindingContext as ApprovalViewModel).SegmentText, isFilter, filter);
         }
         private async void Filter(string bindingContext, bool isFilter, ApprovalFilter.Filter filter)
         {
@@ -117,7 +136,7 @@ namespace Drarivio.Orca.Mobile
                     if (!string.IsNullOrEmpty(tempString))
                         tempString = tempString + " & From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"" + " & To Date=\"" + filter.ToDate.ToString("dd-MM-yyyy") + "\"";
                     else
-                        tempString = "From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"" + "To Date=\"" + filter.ToDate.ToString("dd-MM-yyyy") + "\"";
+                        tempString = "From Date=\"" + filter.FromDate.ToString("dd-MM-yyyy") + "\"" + " & To Date=\"" + filter.ToDate.ToString("dd-MM-yyyy") + "\"";
 
                 // Paging stays on when every criterion is empty. Otherwise the filtered result is
                 // treated as complete and load-on-demand is turned off.
@@ -167,61 +186,6 @@ namespace Drarivio.Orca.Mobile
                 {
                     listView.IsLoadOnDemandEnabled = false;
                     await (BindingContext as ApprovalViewModel).TaskFilter((BindingContext as ApprovalViewModel).SegmentText, filterData.Requested, filterData.Id, filterData.Type, filterData.FromDate.ToString(), filterData.ToDate.ToString());
-                }
-            }
-        }
-
-        /// <summary>
-        /// Switching segment always clears the list. The unfiltered path restarts paging at 0 to
-        /// 15, while the filtered path re-queries with the stored filter and leaves the indices
-        /// unchanged.
-        /// </summary>
-        private async void PendingListClicked(object sender, EventArgs e)
-        {
-            PendingListButton.BackgroundColor = Color.Gray;
-            AllListButton.BackgroundColor = Color.Transparent;           
-            (BindingContext as ApprovalViewModel).SegmentText = "Pending";
-            (BindingContext as ApprovalViewModel).TaskList.Clear();
-            if (!isFilterEnabled)
-            {
-                (BindingContext as ApprovalViewModel).StartIndex = 0;
-                (BindingContext as ApprovalViewModel).EndIndex = 15;
-                await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, (BindingContext as ApprovalViewModel).SegmentText);
-            }
-
-            if (isFilterEnabled == true)
-            {
-                if (filterData != null)
-                {
-                    listView.IsLoadOnDemandEnabled = false;
-                    await (BindingContext as ApprovalViewModel).TaskFilter((BindingContext as ApprovalViewModel).SegmentText, filterData.Requested, filterData.Id, filterData.Type, filterData.FromDate.ToString(), filterData.ToDate.ToString());
-                }
-            }
-        }
-
-        /// <summary>
-        /// This mirrors PendingListClicked, but the segment is passed as the literal "All" instead
-        /// of being read back from SegmentText.
-        /// </summary>
-        private async void AllListClicked(object sender, EventArgs e)
-        {
-            PendingListButton.BackgroundColor = Color.Transparent;
-            AllListButton.BackgroundColor = Color.Gray;
-            (BindingContext as ApprovalViewModel).SegmentText = "All";
-            (BindingContext as ApprovalViewModel).TaskList.Clear();
-            if (!isFilterEnabled)
-            {
-                (BindingContext as ApprovalViewModel).StartIndex = 0;
-                (BindingContext as ApprovalViewModel).EndIndex = 15;
-                await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, "All");
-            }
-
-            if (isFilterEnabled == true)
-            {
-                if (filterData != null)
-                {
-                    listView.IsLoadOnDemandEnabled = false;
-                    await (BindingContext as ApprovalViewModel).TaskFilter("All", filterData.Requested, filterData.Id, filterData.Type, filterData.FromDate.ToString(), filterData.ToDate.ToString());
                 }
             }
         }

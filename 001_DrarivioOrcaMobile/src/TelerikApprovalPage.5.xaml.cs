@@ -4,16 +4,11 @@ using Xamarin.Forms.Xaml;
 using Drarivio.Orca.Mobile.Data;
 using Telerik.XamarinForms.DataControls.ListView;
 using System.Collections.ObjectModel;
-using Drarivio.Orca.Mobile.Config;
 using System.Net.Http;
 using Drarivio.Orca.Mobile.ViewModel;
-using RootChecker;
-using Drarivio.Orca.Mobile.Services;
-using Xamarin.CommunityToolkit.Extensions;
 
 namespace Drarivio.Orca.Mobile
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class TelerikApprovalPage : ContentPage
     {
         /// <summary>
@@ -39,8 +34,7 @@ namespace Drarivio.Orca.Mobile
                     (BindingContext as ApprovalViewModel).EndIndex = 15;
                     await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, "pending");
                 }
-                // Checks for null filterData, unlike AllListClicked, so an enabled filter without
-                // data loads nothing.
+                // An enabled filter without data loads nothing.
                 if (isFilterEnabled && filterData != null)
                 {
                     // Filtered results arrive in one call, so load-on-demand is turned off to keep
@@ -81,7 +75,7 @@ namespace Drarivio.Orca.Mobile
                     (BindingContext as ApprovalViewModel).EndIndex = 15;
                     await (BindingContext as ApprovalViewModel).GetTaskList((BindingContext as ApprovalViewModel).StartIndex, (BindingContext as ApprovalViewModel).EndIndex, "complete");
                 }
-                if (isFilterEnabled)
+                if (isFilterEnabled && filterData != null)
                 {
                     listView.IsLoadOnDemandEnabled = false;
                     await (BindingContext as ApprovalViewModel).TaskFilter("Complete",

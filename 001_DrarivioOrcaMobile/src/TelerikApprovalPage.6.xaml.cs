@@ -1,6 +1,3 @@
-using Drarivio.Orca.Core.Models;
-using Drarivio.Orca.Mobile.Models;
-using Drarivio.Orca.Mobile.Services;
 using Telerik.XamarinForms.DataControls.ListView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -90,7 +90,7 @@ namespace Drarivio.Orca.Mobile
             /// </summary>
             public static void SetValue(BindableObject target, BindableProperty property, object value) => target.SetValue(property, value);
 
-            public static BindableProperty GetPaddingProperty() => Layout.PaddingProperty;
+            public static BindableProperty GetPaddingProperty() => Xamarin.Forms.Layout.PaddingProperty;
 
             /// <summary>
             /// One size applies to all four sides, so 8 gives a Thickness of 8, 8, 8, 8. The result
@@ -191,12 +191,6 @@ namespace Drarivio.Orca.Mobile
             public static XamlInternals.XamlServiceProvider CreateServiceProvider() => new XamlInternals.XamlServiceProvider();
 
             public static Type GetTypeFromHandle(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
-
-            /// <summary>
-            /// Returns the helper's own array rather than a copy, so writes into it change what the
-            /// helper holds.
-            /// </summary>
-            public static object[] GetParentValues(ComponentHelpers helper) => helper.parentValues;
 
             /// <summary>
             /// Throws when the index and length run past either array. Overlapping ranges within a
@@ -317,7 +311,7 @@ namespace Drarivio.Orca.Mobile
 
             public static BindableProperty GetCornerRadiusProperty() => Frame.CornerRadiusProperty;
 
-            public static BindableProperty GetIsClippedToBoundsProperty() => Layout.IsClippedToBoundsProperty;
+            public static BindableProperty GetIsClippedToBoundsProperty() => Xamarin.Forms.Layout.IsClippedToBoundsProperty;
 
             public static Color GetWhite() => Color.White;
 

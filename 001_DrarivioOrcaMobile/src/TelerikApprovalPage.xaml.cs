@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
 
-using Telerik.XamarinForms.Common;
 
 using Newtonsoft.Json.Linq;
 
@@ -44,33 +43,12 @@ namespace Drarivio.Orca.Mobile
         public static ApprovalFilter.Filter filterData;
 
         /// <summary>
-        /// The constructor binds a view model, and OnAppearing replaces it on every appearance.
+        /// Passed to the view model's approve and reject calls: the loading popup covers the call.
         /// </summary>
-        public TelerikApprovalPage()
-        {
-            InitializeComponent();
-            this.BindingContext = new ApprovalViewModel(Navigation);
-        }
+        bool isSynchronizationMode = true;
         
         #region USEFULMETHODS
 
-        /// <summary>
-        /// A fresh view model on each appearance drops any selection or edit mode left from before.
-        /// The select icon and count label are then repainted from that new state.
-        /// </summary>
-        protected override async void OnAppearing()
-        {
-            this.BindingContext = new ApprovalViewModel(Navigation);
-            selectIC.Source = new FileImageSource
-            {
-                File = (this.BindingContext as ApprovalViewModel).SelectAllText == "Select all" ? "checkboxorange1.png" : "unSelect1.png"
-            };
-            // SetCount must run after the new BindingContext is set, because it reads and writes
-            // SelectAllText on the current view model.
-            SetCount((this.BindingContext as ApprovalViewModel).SelectionMode);
-            (this.BindingContext as ApprovalViewModel).ShowBottomsheet = false;
-        }
-                
         public void GetCalender()
         {
 
@@ -234,7 +212,7 @@ namespace Drarivio.Orca.Mobile
                     File = "checkboxorange1.png"
                 };
                 (this.BindingContext as ApprovalViewModel).SelectAllText = "Select all";
-                (this.BindingContext as ApprovalViewModel).SegmentText = PendingListButton.TextColor == Color.White ? "MYPENDING" : "ALL";
+                (this.BindingContext as ApprovalViewModel).SegmentText = PendingListButton.TextColor == Color.White ? "Pending" : "Complete";
                 (this.BindingContext as ApprovalViewModel).SelectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode.None;
             }
             IsBusy = false;
@@ -282,14 +260,14 @@ namespace Drarivio.Orca.Mobile
         }
 
         /// <summary>
-        /// Both buttons white forces the segment to "ALL". Otherwise the current segment is kept in
+        /// Both buttons white forces the segment to "Complete". Otherwise the current segment is kept in
         /// the static SegmentValue. The refresh then runs unfiltered.
         /// </summary>
         void PendingCommented(System.Object sender, System.EventArgs e)
         {
             if ((PendingListButton.TextColor == Color.White) && (AllListButton.TextColor == Color.White))
             {
-                (this.BindingContext as ApprovalViewModel).SegmentText = "ALL";
+                (this.BindingContext as ApprovalViewModel).SegmentText = "Complete";
             }
             else
             {
@@ -333,12 +311,20 @@ namespace Drarivio.Orca.Mobile
             }
         }
 
+        /// <summary>
+        /// True when the list holds at least a further 19 items beyond the given cursor.
+        /// </summary>
+        bool CountDetails(int lastIndexValue)
+        {
+            return (this.BindingContext as ApprovalViewModel).TaskList.Count >= lastIndexValue + 19;
+        }
+
         void SegmentCommented(System.Object sender, System.EventArgs e)
         {
             (this.BindingContext as ApprovalViewModel).IsEditMode = false;
             // Both segments leave the list in SelectionMode None. Only the pending segment also
             // resets the select-all text and icon.
-            if ((this.BindingContext as ApprovalViewModel).SegmentText == "ALL")
+            if ((this.BindingContext as ApprovalViewModel).SegmentText == "Complete")
             {
                 listView.SelectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode.None;
                 (this.BindingContext as ApprovalViewModel).SelectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode.None;
@@ -392,8 +378,7 @@ namespace Drarivio.Orca.Mobile
         /// <summary>
         /// Order matters. Multiple mode with SelectAllText "Select all" approves at once, with no
         /// popup, so the Multiple popup branch below only runs when the text is something else.
-        /// Single and Multiple clear the visual selection before the popup opens. SelectionMode
-        /// None does nothing.
+        /// Single and Multiple ask through the confirm popup first. SelectionMode None does nothing.
         /// </summary>
         async void OnApprovePopupActionTapped(object sender, EventArgs args)
         {
@@ -404,15 +389,13 @@ namespace Drarivio.Orca.Mobile
             }
             else if ((this.BindingContext as ApprovalViewModel).SelectionMode == Telerik.XamarinForms.DataControls.ListView.SelectionMode.Single)
             {
-                RemoveOnSingleTextChanged();
                 await Navigation.PushPopupAsync(new ConfirmPopup("Do you want to Approve this Task?", Common.Application.ApprovalPopUpOption.Approve));
             }
             else if ((this.BindingContext as ApprovalViewModel).SelectionMode == Telerik.XamarinForms.DataControls.ListView.SelectionMode.Multiple)
             {
 
-                RemoveOnSingleTextChanged();
-               
-                // The count shown comes from listView.SelectedItems at the moment this line runs.
+                // The selection stays until the user confirms, so the count shown and the tasks
+                // sent are the ones selected now.
                 await Navigation.PushPopupAsync(new ConfirmPopup(string.Format("Do you want to Approve this {0} Task(s) ?", SelectedCountForConfirmationText()), Common.Application.ApprovalPopUpOption.MultiApprove));
             }
         }
@@ -433,14 +416,10 @@ namespace Drarivio.Orca.Mobile
             }
             else if ((this.BindingContext as ApprovalViewModel).SelectionMode == Telerik.XamarinForms.DataControls.ListView.SelectionMode.Single)
             {
-                RemoveOnSingleTextChanged();
-                
                 await Navigation.PushPopupAsync(new ConfirmPopup("Do you want to Reject this Task?", Common.Application.ApprovalPopUpOption.Reject));
             }
             else if ((this.BindingContext as ApprovalViewModel).SelectionMode == Telerik.XamarinForms.DataControls.ListView.SelectionMode.Multiple)
             {
-
-                RemoveOnSingleTextChanged();
 
                 await Navigation.PushPopupAsync(new ConfirmPopup(string.Format("Do you want to Reject this {0} Tasks?", SelectedCountForConfirmationText()), Common.Application.ApprovalPopUpOption.MultiReject));
 
@@ -544,6 +523,7 @@ namespace Drarivio.Orca.Mobile
                 var output = await ApprovalViewModel.ApproveTask(listView, isSynchronizationMode);
                 await DisplayAlert("Orca", output == 1 || output == 98 ? "Successfully approved" : "Failed to approve. Please Submit", "Ok");
                 this.BindingContext = new ApprovalViewModel(Navigation);
+                PendingListClicked(null, null);
                 IsBusy = false;
             }
 
@@ -568,6 +548,7 @@ namespace Drarivio.Orca.Mobile
                 var output = await ApprovalViewModel.RejectTask(listView, isSynchronizationMode);
                 await DisplayAlert("Orca", output == 1 || output == 98 ? "Successfully rejected" : "Failed to reject. Please Submit", "Ok");
                 this.BindingContext = new ApprovalViewModel(Navigation);
+                PendingListClicked(null, null);
                 IsBusy = false;
             }
 
@@ -615,8 +596,8 @@ namespace Drarivio.Orca.Mobile
         }
 
         /// <summary>
-        /// SelectionMode is set to None before the service call, and the alert is shown only when
-        /// the mode reads Multiple afterwards. The list is rebuilt either way.
+        /// The server has no call to take a delegation back, so this only leaves the selection
+        /// mode and rebuilds the list.
         /// </summary>
         async void UnDelegateClassMembers(object sender)
         {
@@ -626,12 +607,8 @@ namespace Drarivio.Orca.Mobile
                 IsBusy = true;
                 listView.Focus();
                 listView.SelectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode.None;
-                var output = await ApprovalViewModel.UndelegateTask(listView, isSynchronizationMode);
-                if (listView.SelectionMode == Telerik.XamarinForms.DataControls.ListView.SelectionMode.Multiple)
-                {
-                    await DisplayAlert("Orca", output == 1 || output == 98 ? "Successfully Un-Delegated" : "Failed to Un-Delegate. Please Submit", "Ok");
-                }
                 this.BindingContext = new ApprovalViewModel(Navigation);
+                PendingListClicked(null, null);
                 IsBusy = false;
             }
 

@@ -4,8 +4,8 @@ using System;
 namespace Drarivio.Orca.Mobile.Data
 {
     /// <summary>
-    /// Opt-in: showButtons and ElapseTime are not serialized, so they hold view state that is lost
-    /// on every round trip.
+    /// Opt-in: showButtons is not serialized, so it holds view state that is lost on every round
+    /// trip.
     /// </summary>
     [JsonObject(MemberSerialization = MemberSerialization.OptIn)]
     public class MobileAuthentication
@@ -61,6 +61,7 @@ namespace Drarivio.Orca.Mobile.Data
 
         public bool showButtons { get; set; }
 
+        [JsonProperty("ElapseTime")]
         public double ElapseTime { get; set; }
     }
 }

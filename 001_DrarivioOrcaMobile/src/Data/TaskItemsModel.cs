@@ -274,6 +274,7 @@ namespace Drarivio.Orca.Mobile.Data
         public DateTime? RequestSubmittedDate { get; set; }
         public string TaskTypeName { get; set; }
         public string RequestCategoryCode { get; set; }
+        public string CssClass { get; set; }
 
     }
 

@@ -55,7 +55,7 @@ namespace Drarivio.Orca.Mobile.Service
         /// Returns true only when CheckConnection answers 200 OK. Any other status, a timeout or an
         /// unreachable host all give false, so false does not by itself mean the network is down.
         /// </summary>
-        public async Task<bool> CheckConnection()
+        public async Task<bool> ConnectivityCheck()
         {
             string url = "";
             RequestData request = new RequestData();
@@ -91,7 +91,7 @@ namespace Drarivio.Orca.Mobile.Service
             url = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("url", "0.0.0.0")) + "CheckConnection";
             try
             {
-                // Same remove-then-add as in CheckConnection, because this shares the same
+                // Same remove-then-add as in ConnectivityCheck, because this shares the same
                 // long-lived client.
                 client.DefaultRequestHeaders.Remove("UserKeyIdentifier");
                 client.DefaultRequestHeaders.Remove("DeviceKeyIdentifier");
@@ -120,7 +120,7 @@ namespace Drarivio.Orca.Mobile.Service
             try
             {
                 // Headers are reset on the shared client for the same reason as in
-                // CheckConnection.
+                // ConnectivityCheck.
                 client.DefaultRequestHeaders.Remove("UserKeyIdentifier");
                 client.DefaultRequestHeaders.Remove("DeviceKeyIdentifier");
                 client.DefaultRequestHeaders.Remove("UserName");
@@ -140,7 +140,7 @@ namespace Drarivio.Orca.Mobile.Service
         /// Fetches the user's one-time-code data with a GET. The user name goes into the query
         /// string. The relative action paths used elsewhere in this class are not used here.
         /// </summary>
-        public async Task<ResponseData> SoapTokenOwner()
+        public async Task<ResponseData> GetUserTOTP()
         {
             RequestData request = new RequestData();
             string pingIP = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("url", "0.0.0.0"));
@@ -604,7 +604,7 @@ namespace Drarivio.Orca.Mobile.Service
         /// Unlike the read methods, an exception here returns Status "Fail" with a network message.
         /// Callers can show this to the user directly.
         /// </summary>
-        public async Task<ResponseData> ChangePassword(string userName, string oldPassword, string newPassword)
+        public async Task<ResponseData> ChangePaswordAsync(string userName, string oldPassword, string newPassword)
         {
             RequestData request = new RequestData();
 
@@ -641,17 +641,16 @@ namespace Drarivio.Orca.Mobile.Service
         /// Resets a password with no old password. Exceptions give Status "Fail", the same as
         /// ChangePassword.
         /// </summary>
-        public async Task<ResponseData> ResetPassword(string userName, string newPassword)
+        public async Task<ResponseData> ResetPaswordAsync(string userName, string newPassword, string otp)
         {
             RequestData request = new RequestData();
 
             string url = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("url", "0.0.0.0"));
             string action = "ResetPassword";
 
-            // The third field is always the literal 0, which keeps the five-field layout the same
-            // as ChangePassword's.
+            // The third field is the one-time code, in the five-field layout of ChangePassword's.
             string data = string.Format("{0}?.......?{1}?.......?{2}?.......?{3}?.......?{4}",
-                    userName, newPassword, 0,
+                    userName, newPassword, otp,
                     encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("userIdentifier", "unknown")),
                     encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("DeviceID", "unknown")));
             byte[] data1 = System.Text.Encoding.UTF8.GetBytes(data);
@@ -680,7 +679,7 @@ namespace Drarivio.Orca.Mobile.Service
         /// Unlocks an account with a one-time code. Four fields, Base64 encoded like the password
         /// calls.
         /// </summary>
-        public async Task<ResponseData> UnlockUser(string userName, string otp)
+        public async Task<ResponseData> UnlockUserAsync(string userName, string otp)
         {
             RequestData request = new RequestData();
 
@@ -743,7 +742,7 @@ namespace Drarivio.Orca.Mobile.Service
             }
         }
 
-        public async Task<ResponseData> CheckPushnotificationByUser(string mfaMethod)
+        public async Task<ResponseData> CheckPushNotificationData(string mfaMethod)
         {
             RequestData request = new RequestData();
 
@@ -916,7 +915,7 @@ namespace Drarivio.Orca.Mobile.Service
         /// startIndex and endIndex are passed through unchecked. Range meaning and bounds are left
         /// to the server.
         /// </summary>
-        public async Task<ResponseData> GetMyTask(string status, int startIndex, int endIndex)
+        public async Task<ResponseData> GetTaskList(string status, int startIndex, int endIndex)
         {
             RequestData request = new RequestData();
 
@@ -951,7 +950,7 @@ namespace Drarivio.Orca.Mobile.Service
         /// <summary>
         /// Filters the task list. Empty strings stand for "no filter" on the date fields.
         /// </summary>
-        public async Task<ResponseData> TaskListFilter(string minDate, string maxDate, string requested, string requestApprovalId, string Type, string status)
+        public async Task<ResponseData> GetFilterListItems(string status, string requested, string requestApprovalId, string Type, string minDate, string maxDate)
         {
             RequestData request = new RequestData();
 

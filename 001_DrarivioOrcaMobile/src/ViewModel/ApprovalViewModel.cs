@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Drarivio.Orca.Mobile.Controls;
@@ -21,8 +22,6 @@ namespace Drarivio.Orca.Mobile.ViewModel
 	/// </summary>
 	public class ApprovalViewModel:INotifyPropertyChanged
 	{
-		
-		public ObservableCollection<Approval> Source { get; set; }
 
 		INavigation Navigation;
 		DrarivioService drarivioService;
@@ -78,8 +77,8 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			set { _messageVisible = value; OnPropertyChanged("messageVisible"); }
 		}
 		 
-		private SelectionMode _selectionMode;
-		public SelectionMode SelectionMode
+		private Telerik.XamarinForms.DataControls.ListView.SelectionMode _selectionMode;
+		public Telerik.XamarinForms.DataControls.ListView.SelectionMode SelectionMode
 		{
 			get { return _selectionMode; }
 			set { this._selectionMode = value; OnPropertyChanged("SelectionMode"); }
@@ -92,7 +91,7 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			set { this._selectedTasks = value; OnPropertyChanged("SelectedTasks"); }
 		}
 
-		private string _selectAllText = "Select All";
+		private string _selectAllText = "Select all";
 		public string SelectAllText
 		{
 			get { return _selectAllText; }
@@ -140,6 +139,13 @@ namespace Drarivio.Orca.Mobile.ViewModel
 
 		public ICommand SelectedItemCommand { get; set; }
 
+		public ICommand RefreshCommand { get; set; }
+
+		/// <summary>
+		/// Set by the list page when the user starts delegating the selected tasks.
+		/// </summary>
+		public static bool IsDelegate { get; set; }
+
 		/// <summary>
 		/// Starts with the first page (indices 0 to 10), the list shown and the message hidden.
 		/// </summary>
@@ -150,8 +156,9 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			TaskList = new ObservableCollection<TaskItemsModel>();
 			SelectedTasks = new ObservableCollection<TaskModel>();
 			LoadItemsCommand = new Command(this.LoadItemsCommandExecute);
+			RefreshCommand = new Command(this.RefreshCommandExecute);
 			// Sets the backing field, so no change notification is raised for the initial mode.
-			_selectionMode = SelectionMode.None;
+			_selectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode.None;
 			StartIndex = 0;
 			EndIndex = 10;
 			listVisible = true;
@@ -279,6 +286,17 @@ namespace Drarivio.Orca.Mobile.ViewModel
 		}
 
 		/// <summary>
+		/// Reloads the first page (indices 0 to 10) of the current segment.
+		/// </summary>
+		private async void RefreshCommandExecute(object obj)
+		{
+			TaskList.Clear();
+			StartIndex = 0;
+			EndIndex = 10;
+			await GetTaskList(StartIndex, EndIndex, SegmentText);
+		}
+
+		/// <summary>
 		/// Unlike the first load, this shows no popup and has no catch block. Empty or failed pages
 		/// show a toast and leave DataMessage and the visibility flags unchanged, apart from hiding
 		/// the message.
@@ -325,6 +343,8 @@ namespace Drarivio.Orca.Mobile.ViewModel
 								validToString=item.ValidTo.ToString("dd-MM-yyyy"),
 								EffectiveStartDate=item.EffectiveStartDate,
 								RequestSubmittedDateString=item.EffectiveStartDate==null?null:((DateTime)item.EffectiveStartDate).ToString("dd-MMM-yyyy"),
+								EndpointSystemId=item.EndpointSystemId,
+								EndpointType=item.EndpointType,
 								SecondLine=item.RequestApprovalId + " | "+ item.EndpointType,
 								ThirdLine=" | " + item.EndpointName + " | " + item.ClinetDescription,
 								FrameColor="#" + "0000FF",
@@ -447,16 +467,56 @@ namespace Drarivio.Orca.Mobile.ViewModel
 		}
 
 		/// <summary>
+		/// Sends the tasks selected in the list as approved. Returns 1 when the server took them and
+		/// 0 when nothing is selected, there is no connection or the server refused.
+		/// </summary>
+		public static Task<int> ApproveTask(Telerik.XamarinForms.DataControls.RadListView listView, bool isSynchronizationMode)
+		{
+			return TaskApproval("true", listView, isSynchronizationMode);
+		}
+
+		/// <summary>
+		/// Sends the tasks selected in the list as rejected, with the same results as ApproveTask.
+		/// </summary>
+		public static Task<int> RejectTask(Telerik.XamarinForms.DataControls.RadListView listView, bool isSynchronizationMode)
+		{
+			return TaskApproval("false", listView, isSynchronizationMode);
+		}
+
+		/// <summary>
+		/// With isSynchronizationMode the loading popup covers the server call.
+		/// </summary>
+		private static async Task<int> TaskApproval(string approveStatus, Telerik.XamarinForms.DataControls.RadListView listView, bool isSynchronizationMode)
+		{
+			var tasks = listView.SelectedItems.OfType<TaskItemsModel>().ToList();
+			if (tasks.Count == 0)
+				return 0;
+			DrarivioService service = new DrarivioService();
+			if (!await service.ConnectivityCheck())
+			{
+				Toast.ShowToast("Warning", "No Connection to Server!", 2000);
+				return 0;
+			}
+			LoadingPopup loadingPopup = new LoadingPopup();
+			if (isSynchronizationMode)
+				await PopupNavigation.Instance.PushAsync(loadingPopup, true);
+			var response = await service.TaskApproval(approveStatus, JsonConvert.SerializeObject(tasks));
+			if (isSynchronizationMode)
+				await PopupNavigation.Instance.RemovePageAsync(loadingPopup, true);
+			return response != null && response.Status == "Success" ? 1 : 0;
+		}
+
+		/// <summary>
 		/// A long press switches into multi-select only from the no-selection state, so repeated
 		/// presses do nothing.
 		/// </summary>
 		private void OnLongPress()
 		{
-			if (_selectionMode == SelectionMode.None)
+			if (_selectionMode == Telerik.XamarinForms.DataControls.ListView.SelectionMode.None)
 			{
 				IsEditMode = true;
 				IsViewMode = false;
-				SelectionMode = SelectionMode.Multiple;
+				SelectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode.Multiple;
 			}
 		}
 

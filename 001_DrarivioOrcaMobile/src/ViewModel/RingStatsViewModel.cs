@@ -78,6 +78,39 @@ namespace Drarivio.Orca.Mobile.ViewModel
             }
         }
 
+        string _emailOTP;
+        public string EmailOTP
+        {
+            get => _emailOTP;
+            set
+            {
+                _emailOTP = value;
+                OnPropertyChanged(nameof(EmailOTP));
+            }
+        }
+
+        string _currentPasswordOTP;
+        public string currentPasswordOTP
+        {
+            get => _currentPasswordOTP;
+            set
+            {
+                _currentPasswordOTP = value;
+                OnPropertyChanged(nameof(currentPasswordOTP));
+            }
+        }
+
+        double _progressbarOTP;
+        public double ProgressbarOTP
+        {
+            get => _progressbarOTP;
+            set
+            {
+                _progressbarOTP = value;
+                OnPropertyChanged(nameof(ProgressbarOTP));
+            }
+        }
+
         public Command LoadMoreFlightsCommand { get; set; }
 
         /// <summary>
@@ -152,10 +185,11 @@ namespace Drarivio.Orca.Mobile.ViewModel
                     {
                         var taskItems = JsonConvert.DeserializeObject<List<TaskItemsModel>>(response.ResponseValue);
 
+                        // Each successful call replaces the list rather than appending to it.
+                        TaskList.Clear();
+                        TaskCount = 0;
                         if (taskItems != null && taskItems.Count > 0)
                         {
-                            // TaskList is not cleared here, so each successful call appends.
-                            // TaskCount holds only the size of this response.
                             TaskCount = taskItems.Count;
                             foreach(var item in taskItems)
                             {
@@ -219,7 +253,7 @@ namespace Drarivio.Orca.Mobile.ViewModel
             else
             {
                 listVisible = false;
-                _showLable = true;
+                ShowLabel = true;
             }
         }
 

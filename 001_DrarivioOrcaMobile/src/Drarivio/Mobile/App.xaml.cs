@@ -2,17 +2,14 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Drarivio.Database;
-using Drarivio.Database.Models;
 using Drarivio.Mobile.Services;
-using Drarivio.Mobile.Messages;
 using Drarivio.Mobile.Strings;
-using Drarivio.Mobile.Views;
+using Login = Drarivio.Orca.Mobile.LoginPage;
+using AppShell = Drarivio.Orca.Mobile.HomePage;
 using Rg.Plugins.Popup;
 using Rg.Plugins.Popup.Services;
 using Plugin.Fingerprint;
 using Xamarin.Essentials;
-using Xamarin.CommunityToolkit.Extensions;
 
 #pragma warning disable XAA5012
 

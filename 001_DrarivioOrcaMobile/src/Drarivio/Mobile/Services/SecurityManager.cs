@@ -4,8 +4,6 @@ using Plugin.Fingerprint.Abstractions;
 using Drarivio.Mobile.Strings;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Xamarin.CommunityToolkit.Extensions;
-using Drarivio.Mobile.Views;
 using System.Timers;
 
 namespace Drarivio.Mobile.Services

@@ -2,6 +2,7 @@ using System.Text;
 using Android.Provider;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(Drarivio.Orca.Mobile.Droid.AndroidDevice))]
 namespace Drarivio.Orca.Mobile.Droid
 {
     public class AndroidDevice : IDevice

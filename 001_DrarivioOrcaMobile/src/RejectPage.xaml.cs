@@ -1,0 +1,145 @@
+using System;
+using System.Collections.ObjectModel;
+using Xamarin.Forms;
+using Drarivio.Orca.Mobile.Data;
+using System.Linq;
+using Drarivio.Orca.Mobile.Service;
+using Newtonsoft.Json;
+using Drarivio.Orca.Mobile.Controls;
+using Rg.Plugins.Popup.Services;
+
+namespace Drarivio.Orca.Mobile
+{
+    /// <summary>
+    /// The reject counterpart of ApprovePage.
+    /// </summary>
+    public partial class RejectPage : Xamarin.Forms.ContentPage
+    {
+        /// <summary>
+        /// Shared between UpdatePage and RejectDecline; UpdatePage replaces it with the caller's
+        /// collection, so comments written on submit land on the caller's items.
+        /// </summary>
+        ObservableCollection<TaskItemsModel> TaskLists = new ObservableCollection<TaskItemsModel>();
+        /// <summary>
+        /// Set from isStack: a page opened from a tab's own page pops once after a successful
+        /// submit, one opened from the details page pops that page too.
+        /// </summary>
+        bool isMainPage = false;
+        /// <summary>
+        /// async void: a thrown exception is not caught by any caller, and the loading popup pushed
+        /// here stays open.
+        /// </summary>
+        private async void UpdatePage(ObservableCollection<TaskItemsModel> Items, bool singleItem)
+        {
+            LoadingPopup obj = new LoadingPopup();
+            await PopupNavigation.Instance.PushAsync(obj);
+            TaskLists = Items;
+            if (singleItem)
+            {
+                infoFrame.IsVisible = true;
+                taskStack.IsVisible = false;
+                // With singleItem true only the last item is shown, so callers should pass exactly
+                // one.
+                foreach (var item in Items)
+                {
+                    Title = "Reject Confirmation" + " - " + item.RequestApprovalId.ToString();
+                    logo.Name = item.RequestFor.ToString();
+                    requestSubmittedDate.Text = item.EffectiveStartDate?.ToString("dd-MM-yyyy");
+                    requestFor.Text = item.RequestFor.ToString();
+                    secondLine.Text = item.RequestApprovalId.ToString() + " | " + item.EndpointType.ToString();
+                    thirdLine.Text = " | " + item.EndpointName.ToString() + " | " + item.AccessItemType.ToString();
+                    EntitlementType.Text = item.EntitlementType.ToString();
+                    requestFrame.BackgroundColor = Color.Blue;
+                    icplus.IsVisible = item.IsPlus;
+                    icminus.IsVisible = item.IsMinus;
+                    attachementIC.IsVisible = item.IsAttachement;
+                }
+            }
+            else
+            {
+                infoFrame.IsVisible = false;
+                Title = "Reject Confirmation";
+                taskStack.IsVisible = true;
+                taskStackCount.Text = Items.Count.ToString();
+                // Counts distinct target systems, e.g. five requests on systems 3, 3, 7, 7, 9 show
+                // 3.
+                targetCount.Text = Items.Select(x => x.EndpointSystemId).Distinct().ToList().Count.ToString();
+
+            }
+            // Removes the popup only when the stack is not empty, so a popup already closed
+            // elsewhere is not removed twice.
+            if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+            {
+                await PopupNavigation.Instance.RemovePageAsync(obj);
+            }
+        }
+
+        /// <summary>
+        /// canCheckin shows the single task's details, otherwise the count of tasks and targets.
+        /// </summary>
+        public RejectPage(ObservableCollection<TaskItemsModel> items, bool canCheckin, bool isStack)
+        {
+
+            this.InitializeComponent();
+            isMainPage = isStack;
+            UpdatePage(items, canCheckin);
+
+        }
+        private async void RejectDecline(object sender, EventArgs e)
+        {
+            DrarivioService service = new DrarivioService();
+            LoadingPopup obj = new LoadingPopup();
+            await PopupNavigation.Instance.PushAsync(obj);
+            try
+            {
+                foreach (var item in TaskLists)
+                {
+                    // Every selected request gets the same rejection comment before serialization.
+                    item.Comments = reason.Text;
+
+                }
+                if (await service.ConnectivityCheck())
+                {
+                    var jsonString = JsonConvert.SerializeObject(TaskLists);
+                    // "false" is passed as a string; the whole list goes in one request.
+                    var responseOperation = await service.TaskApproval("false", jsonString);
+                    // A null or empty message closes the popup and leaves the page in place.
+                    if (responseOperation != null && !string.IsNullOrEmpty(responseOperation.ResponseMessage))
+                    {
+                        Toast.ShowToast("Success", responseOperation.ResponseMessage, 2000);
+                        if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                        {
+                            await PopupNavigation.Instance.RemovePageAsync(obj);
+                        }
+                        // The second pop also leaves the page that opened this one.
+                        await Application.Current.MainPage.Navigation.PopAsync();
+                        if (!isMainPage)
+                        {
+                            await Application.Current.MainPage.Navigation.PopAsync();
+                        }
+                        // The task list drops any filter and reloads its pending tasks.
+                        MessagingCenter.Send<object, string>(this, "FilterPopupToUpdateUI", "Cleared");
+                    }
+                    else if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                    {
+                        await PopupNavigation.Instance.RemovePageAsync(obj);
+                    }
+                }
+                else
+                {
+                    Toast.ShowToast("Warning", "No Connection to Server!", 2000);
+                    if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                    {
+                        await PopupNavigation.Instance.RemovePageAsync(obj);
+                    }
+                }
+
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+    }
+}

@@ -1,0 +1,26 @@
+// Stands in for Android.Content.PM of Mono.Android: permission results and manifest enums.
+using System;
+
+namespace Android.Content.PM
+{
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0
+    }
+
+    public enum ScreenOrientation
+    {
+        Portrait = 1
+    }
+
+    [Flags]
+    public enum ConfigChanges
+    {
+        Orientation = 0x80,
+        ScreenLayout = 0x100,
+        UiMode = 0x200,
+        ScreenSize = 0x400,
+        SmallestScreenSize = 0x800
+    }
+}
