@@ -123,9 +123,8 @@ namespace Drarivio.Orca.Mobile
                 {
                     var json = JsonConvert.SerializeObject(TaskLists);
                     var response = await service.CreateDelegationTask(delegateUser, json, reason.Text);
-                    // Success is judged by a non-empty ResponseMessage; a null response or an
-                    // empty message only closes the popup.
-                    if (response != null && !string.IsNullOrEmpty(response.ResponseMessage))
+                    // Any answer but "Success" only closes the popup.
+                    if (response != null && response.Status == "Success")
                     {
                         Toast.ShowToast("Success", response.ResponseMessage, 2000);
                         if (PopupNavigation.PopupStack?.Count >= 1)

@@ -103,8 +103,8 @@ namespace Drarivio.Orca.Mobile
                     var jsonString = JsonConvert.SerializeObject(TaskLists);
                     // "false" is passed as a string; the whole list goes in one request.
                     var responseOperation = await service.TaskApproval("false", jsonString);
-                    // A null or empty message closes the popup and leaves the page in place.
-                    if (responseOperation != null && !string.IsNullOrEmpty(responseOperation.ResponseMessage))
+                    // Any answer but "Success" closes the popup and leaves the page in place.
+                    if (responseOperation != null && responseOperation.Status == "Success")
                     {
                         Toast.ShowToast("Success", responseOperation.ResponseMessage, 2000);
                         if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)

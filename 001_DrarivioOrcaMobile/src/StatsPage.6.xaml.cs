@@ -83,6 +83,7 @@ namespace Drarivio.Orca.Mobile
 
                 var ring = new ProgressRing();
                 ring.SetBinding(ProgressRing.ProgressValueProperty, "Percentage");
+
                 grid.Children.Add(ring);
                 Grid.SetRow(ring, 0);
 

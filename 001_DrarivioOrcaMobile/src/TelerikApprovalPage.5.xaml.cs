@@ -45,6 +45,10 @@ namespace Drarivio.Orca.Mobile
                       filterData.Requested, filterData.Id, filterData.Type,
                       filterData.FromDate.ToString(), filterData.ToDate.ToString());
                 }
+                // The list is loaded: the refresh shade goes.
+                refreshShade.IsVisible = false;
+                loadingText.IsVisible = false;
+                loadingAnimation.IsVisible = false;
 
             }
             catch (Exception ex)
@@ -177,8 +181,8 @@ namespace Drarivio.Orca.Mobile
                 pendingListButton.Opacity = 1;
                 allListButton.Opacity = 0.5;
                 
-                // The refresh shade, loading text and animation are shown here but nothing on this
-                // page hides them again.
+                // The refresh shade, loading text and animation stay until PendingListClicked has
+                // loaded the list.
                 refreshShade.IsVisible = true;
                 loadingText.IsVisible = true;
                 loadingAnimation.IsVisible = true;

@@ -115,7 +115,6 @@ namespace NMobileService
                     Status = s.Expired ? "Expired" : s.Decision, s.DecidedAt, s.ScannedBy
                 });
             }));
-            app.MapGet("/admin/state", () => Locked(state, () => Results.Json(state, Json)));
             return app;
         }
 

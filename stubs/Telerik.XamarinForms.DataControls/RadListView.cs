@@ -1,9 +1,13 @@
 // Stands in for Telerik UI's RadListView (Telerik.XamarinForms.DataControls): a Forms view that holds
-// its items, item template, layout, styles and selection; the host taps an item with TapItem.
+// its items, item template, layout, styles, selection and user commands; the host taps an item with TapItem
+// and scrolls to the end of the list with ScrollToEnd.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Linq;
 using Telerik.XamarinForms.DataControls.ListView;
+using Telerik.XamarinForms.DataControls.ListView.Commands;
 using Xamarin.Forms;
 using SelectionMode = Telerik.XamarinForms.DataControls.ListView.SelectionMode;
 
@@ -12,7 +16,8 @@ namespace Telerik.XamarinForms.DataControls
     public class RadListView : View
     {
         public static readonly BindableProperty ItemsSourceProperty =
-            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(RadListView), null);
+            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(RadListView), null,
+                propertyChanged: (b, o, n) => ((RadListView)b).OnItemsSourceChanged(o as INotifyCollectionChanged, n as INotifyCollectionChanged));
 
         public static readonly BindableProperty ItemTemplateProperty =
             BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(RadListView), null);
@@ -39,7 +44,8 @@ namespace Telerik.XamarinForms.DataControls
             BindableProperty.Create(nameof(SelectionGesture), typeof(SelectionGesture), typeof(RadListView), SelectionGesture.Tap);
 
         public static readonly BindableProperty SelectionModeProperty =
-            BindableProperty.Create(nameof(SelectionMode), typeof(SelectionMode), typeof(RadListView), SelectionMode.Single);
+            BindableProperty.Create(nameof(SelectionMode), typeof(SelectionMode), typeof(RadListView), SelectionMode.Single,
+                propertyChanged: (b, o, n) => { if ((SelectionMode)n == SelectionMode.None) ((RadListView)b).SelectedItems.Clear(); });
 
         public static readonly BindableProperty IsLoadOnDemandEnabledProperty =
             BindableProperty.Create(nameof(IsLoadOnDemandEnabled), typeof(bool), typeof(RadListView), false);
@@ -130,6 +136,39 @@ namespace Telerik.XamarinForms.DataControls
 
         public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
 
+        public ObservableCollection<ListViewUserCommand> Commands { get; } = new ObservableCollection<ListViewUserCommand>();
+
+        public RadListView()
+        {
+            Commands.CollectionChanged += (s, e) => OnBindingContextChanged();
+        }
+
+        // The user commands take the list's binding context, as its children would.
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            foreach (var command in Commands)
+                SetInheritedBindingContext(command, BindingContext);
+        }
+
+        // Items that leave the list leave the selection too.
+        void OnItemsSourceChanged(INotifyCollectionChanged oldItems, INotifyCollectionChanged newItems)
+        {
+            if (oldItems != null)
+                oldItems.CollectionChanged -= OnItemsChanged;
+            if (newItems != null)
+                newItems.CollectionChanged += OnItemsChanged;
+            OnItemsChanged(this, null);
+        }
+
+        void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            var items = ItemsSource?.Cast<object>().ToList();
+            foreach (var item in SelectedItems.ToList())
+                if (items == null || !items.Contains(item))
+                    SelectedItems.Remove(item);
+        }
+
         public event EventHandler<ItemTapEventArgs> ItemTapped;
 
         public event EventHandler<ItemSwipeCompletedEventArgs> ItemSwipeCompleted;
@@ -145,6 +184,16 @@ namespace Telerik.XamarinForms.DataControls
             else if (SelectionMode == SelectionMode.Multiple && !SelectedItems.Remove(item))
                 SelectedItems.Add(item);
             ItemTapped?.Invoke(this, new ItemTapEventArgs(item));
+        }
+
+        /// <summary>A finger scrolls to the end of the list (called by the host): with load on demand on, the
+        /// LoadOnDemand user commands run to fetch more items.</summary>
+        public void ScrollToEnd()
+        {
+            if (!IsLoadOnDemandEnabled)
+                return;
+            foreach (var command in Commands.Where(c => c.Id == CommandId.LoadOnDemand && c.Command != null && c.Command.CanExecute(null)))
+                command.Command.Execute(null);
         }
     }
 
@@ -254,7 +303,22 @@ namespace Telerik.XamarinForms.DataControls.ListView
 
 namespace Telerik.XamarinForms.DataControls.ListView.Commands
 {
+    public enum CommandId
+    {
+        LoadOnDemand
+    }
+
     public class ListViewUserCommand : BindableObject
     {
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(System.Windows.Input.ICommand), typeof(ListViewUserCommand), null);
+
+        public CommandId Id { get; set; }
+
+        public System.Windows.Input.ICommand Command
+        {
+            get => (System.Windows.Input.ICommand)GetValue(CommandProperty);
+            set => SetValue(CommandProperty, value);
+        }
     }
 }

@@ -1,0 +1,221 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Drarivio.Orca.Mobile;
+using Drarivio.Orca.Mobile.Data;
+using Host;
+using Telerik.XamarinForms.DataControls;
+using Telerik.XamarinForms.DataControls.ListView;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Drarivio.Tests
+{
+    /// <summary>The My Task tab: jdoe's approval tasks on the server (seed: 5001-5004 pending, 5005-5006 done).</summary>
+    public class TaskTests : PhoneTest
+    {
+        static RadListView List => (RadListView)Phone.Find("listView");
+
+        static long[] Listed() => List.ItemsSource.Cast<TaskItemsModel>().Select(t => (long)t.RequestApprovalId).ToArray();
+
+        static void WaitForListed(params long[] ids) => WaitUntil(() => Phone.CurrentPage() is TelerikApprovalPage && Listed().SequenceEqual(ids), "tasks " + string.Join(",", ids));
+
+        JsonObject Task(long id)
+        {
+            lock (State)
+                return State.Tasks.First(t => (long)t["RequestApprovalId"] == id);
+        }
+
+        TelerikApprovalPage OpenMyTask()
+        {
+            Register();
+            Phone.Tab("My Task");
+            var page = WaitFor<TelerikApprovalPage>();
+            WaitUntil(() => Listed().Length > 0, "the pending tasks");
+            return page;
+        }
+
+        // Multi-select (tapping the selection count) and a tap on each task.
+        static void Select(params int[] rows)
+        {
+            Phone.Tap("selectCount");
+            foreach (var row in rows)
+                Phone.Pick("listView", row);
+        }
+
+        [Fact]
+        public void ListPagesSwitchesSegmentAndRefreshesToTheEmptyMessage()
+        {
+            lock (State)
+                for (int i = 0; i < 16; i++)
+                {
+                    var extra = (JsonObject)State.Tasks[0].DeepClone();
+                    extra["RequestApprovalId"] = 9000 + i;
+                    extra["RequestedDate"] = DateTime.Today.AddDays(-30 - i).ToString("yyyy-MM-ddTHH:mm:ss");
+                    State.Tasks.Add(extra);
+                }
+            OpenMyTask();
+            WaitUntil(() => Listed().Length == 15, "the first page");
+            List.ScrollToEnd();
+            WaitUntil(() => Listed().Length == 20, "the next page");
+            Assert.Equal(20, Listed().Distinct().Count());
+
+            Phone.Tap("AllListButton");
+            WaitForListed(5005, 5006);
+
+            lock (State)
+                State.Tasks.RemoveAll(t => (long)t["ApproverValue"] == 1001);
+            Phone.Tap("refreshImage");
+            WaitUntil(() => ((Label)Phone.Find("messageText")).IsVisible, "the empty message");
+            Assert.Equal("No Records available!", ((Label)Phone.Find("messageText")).Text);
+            Assert.Empty(Listed());
+            Assert.False(((VisualElement)Phone.Find("refreshShade")).IsVisible);
+        }
+
+        [Fact]
+        public void FilterByRequesterThenClearRestoresThePendingList()
+        {
+            OpenMyTask();
+            Phone.Tap("filterImage");
+            WaitFor<ApprovalFilter>();
+            Phone.Type("whomValue", "alex");
+            Phone.Tap("ApplyButton");
+            WaitForListed(5001, 5004);
+            Assert.Equal("Requested=\"alex\"", ((Label)Phone.Find("LabelfilteredText")).Text);
+
+            Phone.Tap("clearFilter");
+            WaitForListed(5002, 5001, 5003, 5004);
+            Assert.False(((VisualElement)Phone.Find("filterFrame")).IsVisible);
+        }
+
+        [Fact]
+        public void FilterDatesAloneMakeARangeOrASingleDay()
+        {
+            OpenMyTask();
+            string day(int offset) => DateTime.Today.AddDays(offset).ToString("dd-MM-yyyy");
+
+            // A start date alone runs up to today.
+            Phone.Tap("filterImage");
+            WaitFor<ApprovalFilter>();
+            Phone.Type("startDateValue", DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd"));
+            Phone.Tap("ApplyButton");
+            WaitForListed(5002, 5001, 5003);
+            Assert.Equal("From Date=\"" + day(-2) + "\" & To Date=\"" + day(0) + "\"", ((Label)Phone.Find("LabelfilteredText")).Text);
+
+            // An end date alone is that one day.
+            Phone.Tap("clearFilter");
+            WaitForListed(5002, 5001, 5003, 5004);
+            Phone.Tap("filterImage");
+            WaitFor<ApprovalFilter>();
+            Phone.Type("endDateValue", DateTime.Today.AddDays(-5).ToString("yyyy-MM-dd"));
+            Phone.Tap("ApplyButton");
+            WaitForListed(5004);
+            Assert.Equal("From Date=\"" + day(-5) + "\" & To Date=\"" + day(-5) + "\"", ((Label)Phone.Find("LabelfilteredText")).Text);
+            Phone.Tap("clearFilter");
+            WaitForListed(5002, 5001, 5003, 5004);
+        }
+
+        [Fact]
+        public void DetailsShowTheTaskAndItsChainAndTheRequesterLeadsToAccesses()
+        {
+            OpenMyTask();
+            Phone.Pick("listView", 2);
+            var details = WaitFor<DetailsPage>();
+            Assert.Equal("Chen Wei", ((Label)Phone.Find("RequestForValue")).Text);
+            Assert.Equal("Mail and Office", ((Label)Phone.Find("EndpointNameValue")).Text);
+            var chain = details.FindByName<ApprovalTimeLinePage>("approvalChain").FindByName<ListView>("timelineListView");
+            WaitUntil(() => chain.ItemsSource?.Cast<object>().Count() == 3, "the approval chain");
+            Assert.Equal("Submitted,Approved,Pending", string.Join(",", chain.ItemsSource.Cast<object>().Select(e => e.GetType().GetProperty("Status").GetValue(e))));
+            Assert.True(((VisualElement)Phone.Find("actionStack")).IsVisible);
+
+            Phone.Back();
+            WaitFor<TelerikApprovalPage>();
+            TapInRow(List, 0);
+            WaitFor<RequestProfile>();
+            Phone.Tap("ActiveDirectory");
+            WaitFor<AccessDetailsPage>();
+        }
+
+        [Fact]
+        public void ApproveTwoSelectedTasksWithAReason()
+        {
+            OpenMyTask();
+            Select(0, 1);
+            Phone.Tap("ApproveButton");
+            WaitFor<ApprovePage>();
+            Assert.Equal("2", ((Label)Phone.Find("taskStackCount")).Text);
+            Phone.Type("reason", "fine by me");
+            Phone.Tap("ApproveButton");
+            WaitForPrinted("TOAST Success: 2 task(s) approved successfully");
+            WaitForListed(5003, 5004);
+            foreach (var id in new long[] { 5001, 5002 })
+            {
+                Assert.Equal("Approved", (string)Task(id)["RequestApprovalStatusCode"]);
+                Assert.Equal("fine by me", (string)Task(id)["Comments"]);
+            }
+        }
+
+        [Fact]
+        public void RejectATaskFromItsDetails()
+        {
+            OpenMyTask();
+            Phone.Pick("listView", 3);
+            WaitFor<DetailsPage>();
+            Phone.Tap("RejectButton");
+            WaitFor<RejectPage>();
+            Phone.Type("reason", "not needed");
+            Phone.Tap("RejectButton");
+            WaitForPrinted("TOAST Success: 1 task(s) rejected successfully");
+            WaitForListed(5002, 5001, 5003);
+            Assert.Equal("Rejected", (string)Task(5004)["RequestApprovalStatusCode"]);
+            Assert.Equal("not needed", (string)Task(5004)["Comments"]);
+        }
+
+        [Fact]
+        public void DelegateATaskToAPickedPerson()
+        {
+            OpenMyTask();
+            Select(2);
+            Phone.Tap("DelegateButton");
+            WaitFor<DelegatePage>();
+            Phone.Type("autoCompleteView", "Priya");
+            WaitUntil(() => Phone.Show().Contains("Priya Patel"), "the suggestion");
+            Phone.Pick("autoCompleteView", 0);
+            Phone.Type("reason", "on leave");
+            Phone.Tap("DelegateButton");
+            WaitForPrinted("TOAST Success: 1 task(s) delegated to Priya Patel successfully");
+            WaitForListed(5002, 5001, 5004);
+            Assert.Equal(2002L, (long)Task(5003)["ApproverValue"]);
+        }
+
+        [Fact]
+        public void NothingSelectedApprovesNothing()
+        {
+            OpenMyTask();
+            Phone.Tap("selectCount");
+            Phone.Tap("approvePopupAction");
+            WaitForPrinted("ALERT Orca: Failed to approve. Please Submit");
+
+            Phone.Tap("ApproveButton");
+            WaitFor<ApprovePage>();
+            Assert.Equal("0", ((Label)Phone.Find("taskStackCount")).Text);
+            Phone.Tap("ApproveButton");
+            Phone.Settle();
+            Assert.IsType<ApprovePage>(Phone.CurrentPage());
+            Assert.DoesNotContain("TOAST Success", Printed());
+            lock (State)
+                Assert.Equal(4, State.Tasks.Count(t => (long)t["ApproverValue"] == 1001 && (string)t["RequestApprovalStatusCode"] == "Pending"));
+        }
+
+        // A finger on the requester's initials in a row, as the list shows the row from its item template.
+        static void TapInRow(RadListView list, int index)
+        {
+            var row = (ViewCell)list.ItemTemplate.CreateContent();
+            row.BindingContext = list.ItemsSource.Cast<object>().ElementAt(index);
+            row.Parent = list;
+            var initials = row.View.LogicalChildren.OfType<View>().First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+            initials.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(initials);
+        }
+    }
+}
