@@ -24,9 +24,8 @@ namespace Drarivio.Orca.Mobile
         }
 
         /// <summary>
-        /// Shows the loading popup before anything else, so every exit path has to remove it again.
-        /// A failed fingerprint check or an unavailable sensor falls through with no branch that
-        /// removes it, so the popup stays on screen.
+        /// Shows the loading popup before anything else, so every exit path has to remove it again,
+        /// a failed fingerprint check or an unavailable sensor included.
         /// </summary>
         async void Handle_Clicked(object sender, System.EventArgs e)
         {
@@ -127,7 +126,11 @@ namespace Drarivio.Orca.Mobile
                             Drarivio.Orca.Mobile.Controls.Toast.ShowToast("Warning", "No Connection to Server!", 2000);
                         }
                     }
+                    else if (Rg.Plugins.Popup.Services.PopupNavigation.PopupStack != null && Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count >= 1)
+                        await Rg.Plugins.Popup.Services.PopupNavigation.RemovePageAsync(loadingPopup);
                 }
+                else if (Rg.Plugins.Popup.Services.PopupNavigation.PopupStack != null && Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count >= 1)
+                    await Rg.Plugins.Popup.Services.PopupNavigation.RemovePageAsync(loadingPopup);
             }
             else
             {

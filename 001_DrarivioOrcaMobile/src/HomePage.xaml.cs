@@ -99,6 +99,9 @@ namespace Drarivio.Orca.Mobile
                         Preferences.Set("LastLoginClientType", encryptdecrypt.EncryptText(string.IsNullOrEmpty(loginlogs.ClientType) ? "-" : loginlogs.ClientType));
                         Preferences.Set("LastLoginLocation", encryptdecrypt.EncryptText(loginlogs.Location == null ? "-" : loginlogs.Location));
                         Preferences.Set("LastLoginTime", encryptdecrypt.EncryptText(loginlogs.LoginTime.ToString()));
+                        // ElapseTime is the seconds left from now, as the other writers of the
+                        // request count it.
+                        Preferences.Set("LastExpiredTime", encryptdecrypt.EncryptText(DateTime.Now.AddSeconds(loginlogs.ElapseTime).ToString()));
 
                     }
                     // Set even when the response deserializes to null, so the approval screen can

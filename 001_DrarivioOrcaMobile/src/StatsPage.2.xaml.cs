@@ -23,7 +23,7 @@ namespace Drarivio.Orca.Mobile
             var secretKey = Xamarin.Essentials.Preferences.Get("secretKey", "");
             var decrytedKey = encryptdecrypt.DecryptText(secretKey);
             // No secret is stored once a logout has removed it: there is no code to count down.
-            //MUT
+            if (string.IsNullOrEmpty(decrytedKey)) return;
             var bytes = Base32Encoding.ToBytes(decrytedKey);
             // The generator uses the stored tokenInAppSec step.
             var totp = new Totp(bytes, step: int.Parse(encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("tokenInAppSec", "30"))));

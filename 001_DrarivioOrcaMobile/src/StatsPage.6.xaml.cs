@@ -83,7 +83,7 @@ namespace Drarivio.Orca.Mobile
 
                 var ring = new ProgressRing();
                 ring.SetBinding(ProgressRing.ProgressValueProperty, "Percentage");
-
+                ring.SetBinding(ProgressRing.RingProgressColorProperty, "Color");
                 grid.Children.Add(ring);
                 Grid.SetRow(ring, 0);
 

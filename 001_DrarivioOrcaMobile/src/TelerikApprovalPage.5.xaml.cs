@@ -154,9 +154,7 @@ namespace Drarivio.Orca.Mobile
             }
             else
             {
-                // Unlike approve and delegate, a multi-task reject passes false as the third
-                // argument as well.
-                await Application.Current.MainPage.Navigation.PushAsync(new RejectPage(param, false, false));
+                await Application.Current.MainPage.Navigation.PushAsync(new RejectPage(param, false, true));
             }
         }
 

@@ -303,8 +303,12 @@ namespace Host
                     case "back":
                         Back();
                         break;
+                    case "camera":
+                        // What is held in front of the camera from now on (nothing, without text).
+                        Environment.SetEnvironmentVariable("DRARIVIO_CAMERA", line.Trim().Substring(6).Trim() is var text && text.Length > 0 ? text : null);
+                        return true;
                     default:
-                        Console.WriteLine("commands: show, tap NAME, type NAME TEXT, pick NAME INDEX, tab TITLE, back, quit");
+                        Console.WriteLine("commands: show, tap NAME, type NAME TEXT, pick NAME INDEX, tab TITLE, back, camera [TEXT], quit");
                         return true;
                 }
             }

@@ -74,9 +74,13 @@ namespace Rg.Plugins.Popup.Services
 
             public Task PushAsync(PopupPage page, bool animate = true)
             {
-                if (stack.Contains(page))
-                    throw new InvalidOperationException("The page has been pushed already. Pop or remove the page before to push it again");
-                stack.Add(page);
+                // Pages push and remove from whichever thread their awaits resume on (no UI thread here).
+                lock (stack)
+                {
+                    if (stack.Contains(page))
+                        throw new InvalidOperationException("The page has been pushed already. Pop or remove the page before to push it again");
+                    stack.Add(page);
+                }
                 // What the renderer does for a shown page: join it to the app, enable it, appear.
                 if (Application.Current != null)
                     page.Parent = Application.Current;
@@ -95,8 +99,9 @@ namespace Rg.Plugins.Popup.Services
 
             public Task RemovePageAsync(PopupPage page, bool animate = true)
             {
-                if (!stack.Remove(page))
-                    throw new InvalidOperationException("The page has not been pushed yet or has been removed already");
+                lock (stack)
+                    if (!stack.Remove(page))
+                        throw new InvalidOperationException("The page has not been pushed yet or has been removed already");
                 page.SendDisappearing();
                 page.Parent = null;
                 return Task.CompletedTask;

@@ -29,12 +29,12 @@ namespace Drarivio.Tests
             var home = Register();
             var stats = WaitFor<StatsPage>();
             var rings = stats.FindByName<CollectionView>("ringList");
-            WaitUntil(() => Items(rings).Cast<DashboardModel>().First().Name == "My Requests", "the server's rings");
+            WaitUntil(() => Items(rings).Count == 4 && ((DashboardModel)Items(rings)[0]).Name == "My Requests", "the server's rings");
             var mine = State.Tasks.Where(t => (long)t["ApproverValue"] == 1001).ToList();
             var myTasks = Row(rings, 1);
-            Assert.Equal("My Tasks", Find<Label>(myTasks, l => true).Text);
-            Assert.Equal(mine.Count(t => (string)t["RequestApprovalStatusCode"] != "Pending") * 100 / mine.Count / 100.0, Find<ProgressRing>(myTasks, r => true).Progress);
-            Assert.Equal(Color.FromHex("#2ECC71"), Find<ProgressRing>(myTasks, r => true).RingProgressColor);
+            Assert.Equal("My Tasks", Find<Label>(myTasks).Text);
+            Assert.Equal(mine.Count(t => (string)t["RequestApprovalStatusCode"] != "Pending") * 100 / mine.Count / 100.0, Find<ProgressRing>(myTasks).Progress);
+            Assert.Equal(Color.FromHex("#2ECC71"), Find<ProgressRing>(myTasks).RingProgressColor);
 
             var today = mine.Where(t => (string)t["RequestApprovalStatusCode"] == "Pending" && ((string)t["RequestedDate"]).StartsWith(DateTime.Today.ToString("yyyy-MM-dd"))).ToList();
             var tasks = stats.FindByName<CollectionView>("taskList");
@@ -61,6 +61,7 @@ namespace Drarivio.Tests
             Admin("signins", "{\"user\":\"jdoe\",\"method\":\"Digital Token\"}");
             Phone.Tap("RefreshButton");
             WaitUntil(() => ((FileImageSource)icon.Source).File == "ic_digitalToken_yellow.png", "the yellow icon");
+            WaitUntil(() => Items(tasks).Count == today.Count, "the list reloaded, not appended to");
             Phone.Tap("ShowNotificationImage");
             Assert.Equal("My Notifications", home.CurrentPage.Title);
         }
@@ -88,7 +89,7 @@ namespace Drarivio.Tests
             Assert.Contains(Items(profile.FindByName<RadListView>("userOrgDetailsList")).Cast<UserOrgDetails>(), r => r.Key == "Cost Center" && r.ValuePair == (string)jdoe.OrgDetails["CostCenter"]);
 
             Phone.Pick("listView", 1);
-            var details = WaitFor<AccessDetailsPage>();
+            WaitFor<AccessDetailsPage>();
             var access = (JsonObject)jdoe.Accesses[1];
             Assert.Equal((string)access["AccountName"], Phone.Value(Phone.Find("AccountNameText")));
             WaitUntil(() => Items((RadListView)Phone.Find("listView")).Count > 0, "the entitlements");
@@ -119,22 +120,18 @@ namespace Drarivio.Tests
         {
             Register();
             WaitFor<StatsPage>();
-            var exit = RunHost("tap Login_Button\ntap ExitButton\n");
-            Assert.Contains("ALERT Alert!: Do you really want to exit? [Yes/No]", exit.Output);
-            Assert.True(exit.Ended, exit.Output);
+            var exit = Ended(StartHost("tap Login_Button\ntap ExitButton\n"));
+            Assert.Contains("ALERT Alert!: Do you really want to exit? [Yes/No]", exit);
 
             using (var client = new HttpClient())
                 client.DeleteAsync(ServerUrl + "/admin/devices/" + State.Devices.Single(d => d.UserIdentifier == "USR-1001").DeviceID).Wait();
-            var logout = RunHost("tap Login_Button\ntap ProfileButton\n");
-            Assert.Contains("ALERT MyDrarivio - Self-Service: Unauthorized Action! Logging you out [/OK]", logout.Output);
-            Assert.True(logout.Ended, logout.Output);
+            var logout = Ended(StartHost("tap Login_Button\ntap ProfileButton\n"));
+            Assert.Contains("ALERT MyDrarivio - Self-Service: Unauthorized Action! Logging you out [/OK]", logout);
             Assert.False(Preferences.ContainsKey("secretKey"));
             Assert.False(Preferences.ContainsKey("userIdentifier"));
 
             // The next launch from a push finds no secret: Home shows without a code instead of crashing.
-            var next = RunHost("show\nquit\n", "loginSecret=abc");
-            Assert.Contains("PAGE StatsPage", next.Output);
-            Assert.Equal(0, next.ExitCode);
+            Assert.Contains("PAGE StatsPage", Ended(StartHost("show\nquit\n", "loginSecret=abc")));
         }
 
         static IList<object> Items(ItemsView list) => ((System.Collections.IEnumerable)list.ItemsSource)?.Cast<object>().ToList() ?? new List<object>();
@@ -149,30 +146,9 @@ namespace Drarivio.Tests
             return row;
         }
 
-        static T Find<T>(Element root, Func<T, bool> match) where T : Element =>
-            ((IElementController)root).LogicalChildren.Select(c => c as T != null && match((T)c) ? (T)c : Find(c, match)).FirstOrDefault(e => e != null);
+        static T Find<T>(Element root) where T : Element =>
+            ((IElementController)root).LogicalChildren.Select(c => c as T ?? Find<T>(c)).FirstOrDefault(e => e != null);
 
         static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
-
-        // stubs/Host in its own process on this test's Preferences, fed the commands with its input kept open;
-        // Ended: it stopped by itself within 30 s without an unhandled exception.
-        static (string Output, bool Ended, int ExitCode) RunHost(string commands, params string[] extras)
-        {
-            var info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
-            info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
-            foreach (var extra in extras)
-                info.ArgumentList.Add(extra);
-            using var host = Process.Start(info);
-            var output = host.StandardOutput.ReadToEndAsync();
-            var errors = host.StandardError.ReadToEndAsync();
-            host.StandardInput.Write(commands);
-            host.StandardInput.Flush();
-            var ended = host.WaitForExit(30000);
-            if (!ended)
-                host.Kill();
-            host.WaitForExit();
-            var text = output.Result + errors.Result;
-            return (text, ended && !text.Contains("Unhandled exception"), host.ExitCode);
-        }
     }
 }

@@ -1,6 +1,7 @@
 // What every test of the app starts from: a fresh phone (its own Preferences folder, nothing in front of the
 // camera, a matching finger), the server stand-in on a loopback port, and the app's console (alerts, toasts).
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -118,6 +119,34 @@ namespace Drarivio.Tests
             var answer = json == null ? client.GetAsync(ServerUrl + "/admin/" + route).Result
                 : client.PostAsync(ServerUrl + "/admin/" + route, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             return answer.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>stubs/Host in its own process on this phone's Preferences and camera (for what ends the app's
+        /// process), fed these commands with its input kept open.</summary>
+        protected static (Process Host, Task<string[]> Output) StartHost(string commands, params string[] extras)
+        {
+            var info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+            info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+            foreach (var extra in extras)
+                info.ArgumentList.Add(extra);
+            var host = Process.Start(info);
+            var output = Task.WhenAll(host.StandardOutput.ReadToEndAsync(), host.StandardError.ReadToEndAsync());
+            host.StandardInput.Write(commands);
+            host.StandardInput.Flush();
+            return (host, output);
+        }
+
+        /// <summary>Its output, once it has ended by itself within the seconds given without an unhandled exception.</summary>
+        protected static string Ended((Process Host, Task<string[]> Output) run, int seconds = 30)
+        {
+            using var host = run.Host;
+            var ended = host.WaitForExit(seconds * 1000);
+            if (!ended)
+                host.Kill();
+            host.WaitForExit();
+            var text = string.Concat(run.Output.Result);
+            Assert.True(ended && !text.Contains("Unhandled exception"), text);
+            return text;
         }
 
         class Tee : TextWriter

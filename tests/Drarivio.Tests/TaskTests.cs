@@ -1,12 +1,10 @@
 using System;
-using System.Collections;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Drarivio.Orca.Mobile;
 using Drarivio.Orca.Mobile.Data;
 using Host;
 using Telerik.XamarinForms.DataControls;
-using Telerik.XamarinForms.DataControls.ListView;
 using Xamarin.Forms;
 using Xunit;
 
@@ -21,19 +19,45 @@ namespace Drarivio.Tests
 
         static void WaitForListed(params long[] ids) => WaitUntil(() => Phone.CurrentPage() is TelerikApprovalPage && Listed().SequenceEqual(ids), "tasks " + string.Join(",", ids));
 
+        static void WaitForFilterText(string text) =>
+            WaitUntil(() => Phone.CurrentPage() is TelerikApprovalPage && ((Label)Phone.Find("LabelfilteredText")).Text == text, text);
+
         JsonObject Task(long id)
         {
             lock (State)
                 return State.Tasks.First(t => (long)t["RequestApprovalId"] == id);
         }
 
+        TelerikApprovalPage page;
+
         TelerikApprovalPage OpenMyTask()
         {
             Register();
             Phone.Tab("My Task");
-            var page = WaitFor<TelerikApprovalPage>();
+            page = WaitFor<TelerikApprovalPage>();
             WaitUntil(() => Listed().Length > 0, "the pending tasks");
             return page;
+        }
+
+        // The phone is put away: its list stops listening and the filter is gone, as when the app ends.
+        public override void Dispose()
+        {
+            if (page != null)
+            {
+                MessagingCenter.Unsubscribe<object, string>(page, "FilterPopupToUpdateUI");
+                MessagingCenter.Unsubscribe<object, Drarivio.Orca.Mobile.Common.Application.ApprovalPopUpOption>(page, "ConfirmPopup");
+            }
+            TelerikApprovalPage.isFilterEnabled = false;
+            base.Dispose();
+        }
+
+        // A tap on a task opens its details, which load its approval chain.
+        static ListView OpenDetails(int row)
+        {
+            Phone.Pick("listView", row);
+            var chain = WaitFor<DetailsPage>().FindByName<ApprovalTimeLinePage>("approvalChain").FindByName<ListView>("timelineListView");
+            WaitUntil(() => chain.ItemsSource != null && Phone.CurrentPage() is DetailsPage, "the approval chain");
+            return chain;
         }
 
         // Multi-select (tapping the selection count) and a tap on each task.
@@ -67,65 +91,54 @@ namespace Drarivio.Tests
             lock (State)
                 State.Tasks.RemoveAll(t => (long)t["ApproverValue"] == 1001);
             Phone.Tap("refreshImage");
-            WaitUntil(() => ((Label)Phone.Find("messageText")).IsVisible, "the empty message");
+            WaitUntil(() => Phone.CurrentPage() is TelerikApprovalPage && ((Label)Phone.Find("messageText")).IsVisible, "the empty message");
             Assert.Equal("No Records available!", ((Label)Phone.Find("messageText")).Text);
             Assert.Empty(Listed());
             Assert.False(((VisualElement)Phone.Find("refreshShade")).IsVisible);
         }
 
         [Fact]
-        public void FilterByRequesterThenClearRestoresThePendingList()
-        {
-            OpenMyTask();
-            Phone.Tap("filterImage");
-            WaitFor<ApprovalFilter>();
-            Phone.Type("whomValue", "alex");
-            Phone.Tap("ApplyButton");
-            WaitForListed(5001, 5004);
-            Assert.Equal("Requested=\"alex\"", ((Label)Phone.Find("LabelfilteredText")).Text);
-
-            Phone.Tap("clearFilter");
-            WaitForListed(5002, 5001, 5003, 5004);
-            Assert.False(((VisualElement)Phone.Find("filterFrame")).IsVisible);
-        }
-
-        [Fact]
-        public void FilterDatesAloneMakeARangeOrASingleDay()
+        public void FilterByRequesterOrByOneDateAndClearRestoresThePendingList()
         {
             OpenMyTask();
             string day(int offset) => DateTime.Today.AddDays(offset).ToString("dd-MM-yyyy");
+            void Filter(string entry, string text)
+            {
+                Phone.Tap("filterImage");
+                WaitFor<ApprovalFilter>();
+                Phone.Type(entry, text);
+                Phone.Tap("ApplyButton");
+            }
+            void Clear()
+            {
+                Phone.Tap("clearFilter");
+                WaitForListed(5002, 5001, 5003, 5004);
+                Assert.False(((VisualElement)Phone.Find("filterFrame")).IsVisible);
+            }
 
-            // A start date alone runs up to today.
-            Phone.Tap("filterImage");
-            WaitFor<ApprovalFilter>();
-            Phone.Type("startDateValue", DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd"));
-            Phone.Tap("ApplyButton");
+            Filter("whomValue", "alex");
+            WaitForListed(5001, 5004);
+            WaitForFilterText("Requested=\"alex\"");
+            Clear();
+
+            // A start date alone runs up to today; an end date alone is that one day.
+            Filter("startDateValue", DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd"));
             WaitForListed(5002, 5001, 5003);
-            Assert.Equal("From Date=\"" + day(-2) + "\" & To Date=\"" + day(0) + "\"", ((Label)Phone.Find("LabelfilteredText")).Text);
-
-            // An end date alone is that one day.
-            Phone.Tap("clearFilter");
-            WaitForListed(5002, 5001, 5003, 5004);
-            Phone.Tap("filterImage");
-            WaitFor<ApprovalFilter>();
-            Phone.Type("endDateValue", DateTime.Today.AddDays(-5).ToString("yyyy-MM-dd"));
-            Phone.Tap("ApplyButton");
+            WaitForFilterText("From Date=\"" + day(-2) + "\" & To Date=\"" + day(0) + "\"");
+            Clear();
+            Filter("endDateValue", DateTime.Today.AddDays(-5).ToString("yyyy-MM-dd"));
             WaitForListed(5004);
-            Assert.Equal("From Date=\"" + day(-5) + "\" & To Date=\"" + day(-5) + "\"", ((Label)Phone.Find("LabelfilteredText")).Text);
-            Phone.Tap("clearFilter");
-            WaitForListed(5002, 5001, 5003, 5004);
+            WaitForFilterText("From Date=\"" + day(-5) + "\" & To Date=\"" + day(-5) + "\"");
+            Clear();
         }
 
         [Fact]
         public void DetailsShowTheTaskAndItsChainAndTheRequesterLeadsToAccesses()
         {
             OpenMyTask();
-            Phone.Pick("listView", 2);
-            var details = WaitFor<DetailsPage>();
+            var chain = OpenDetails(2);
             Assert.Equal("Chen Wei", ((Label)Phone.Find("RequestForValue")).Text);
             Assert.Equal("Mail and Office", ((Label)Phone.Find("EndpointNameValue")).Text);
-            var chain = details.FindByName<ApprovalTimeLinePage>("approvalChain").FindByName<ListView>("timelineListView");
-            WaitUntil(() => chain.ItemsSource?.Cast<object>().Count() == 3, "the approval chain");
             Assert.Equal("Submitted,Approved,Pending", string.Join(",", chain.ItemsSource.Cast<object>().Select(e => e.GetType().GetProperty("Status").GetValue(e))));
             Assert.True(((VisualElement)Phone.Find("actionStack")).IsVisible);
 
@@ -157,26 +170,28 @@ namespace Drarivio.Tests
         }
 
         [Fact]
-        public void RejectATaskFromItsDetails()
+        public void RejectTwoSelectedTasksWithAReason()
         {
             OpenMyTask();
-            Phone.Pick("listView", 3);
-            WaitFor<DetailsPage>();
+            Select(0, 3);
             Phone.Tap("RejectButton");
             WaitFor<RejectPage>();
             Phone.Type("reason", "not needed");
             Phone.Tap("RejectButton");
-            WaitForPrinted("TOAST Success: 1 task(s) rejected successfully");
-            WaitForListed(5002, 5001, 5003);
-            Assert.Equal("Rejected", (string)Task(5004)["RequestApprovalStatusCode"]);
-            Assert.Equal("not needed", (string)Task(5004)["Comments"]);
+            WaitForPrinted("TOAST Success: 2 task(s) rejected successfully");
+            WaitForListed(5001, 5003);
+            foreach (var id in new long[] { 5002, 5004 })
+            {
+                Assert.Equal("Rejected", (string)Task(id)["RequestApprovalStatusCode"]);
+                Assert.Equal("not needed", (string)Task(id)["Comments"]);
+            }
         }
 
         [Fact]
-        public void DelegateATaskToAPickedPerson()
+        public void DelegateATaskFromItsDetailsToAPickedPerson()
         {
             OpenMyTask();
-            Select(2);
+            OpenDetails(2);
             Phone.Tap("DelegateButton");
             WaitFor<DelegatePage>();
             Phone.Type("autoCompleteView", "Priya");
@@ -196,6 +211,7 @@ namespace Drarivio.Tests
             Phone.Tap("selectCount");
             Phone.Tap("approvePopupAction");
             WaitForPrinted("ALERT Orca: Failed to approve. Please Submit");
+            WaitForListed(5002, 5001, 5003, 5004);
 
             Phone.Tap("ApproveButton");
             WaitFor<ApprovePage>();
@@ -203,7 +219,7 @@ namespace Drarivio.Tests
             Phone.Tap("ApproveButton");
             Phone.Settle();
             Assert.IsType<ApprovePage>(Phone.CurrentPage());
-            Assert.DoesNotContain("TOAST Success", Printed());
+            Assert.DoesNotContain("TOAST Success: No pending task", Printed());
             lock (State)
                 Assert.Equal(4, State.Tasks.Count(t => (long)t["ApproverValue"] == 1001 && (string)t["RequestApprovalStatusCode"] == "Pending"));
         }

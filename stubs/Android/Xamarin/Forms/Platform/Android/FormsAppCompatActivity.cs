@@ -7,7 +7,8 @@ namespace Xamarin.Forms.Platform.Android
     public class FormsAppCompatActivity : global::Android.App.Activity
     {
         Application _application;
-        HeadlessPlatform _platform;
+        // One screen for the phone: a new activity's app takes it over from the previous one.
+        static HeadlessPlatform _platform;
         bool _started;
 
         public static int TabLayoutResource { get; set; }
