@@ -27,6 +27,7 @@ namespace Drarivio.Orca.Mobile
         /// submit, one opened from the details page pops that page too.
         /// </summary>
         bool isMainPage = false;
+        readonly string decision;
         EncryptDecrypt encryptdecrypt = new EncryptDecrypt();
         /// <summary>
         /// async void: a thrown exception is not caught by any caller, and the loading popup pushed
@@ -45,7 +46,7 @@ namespace Drarivio.Orca.Mobile
                 // one.
                 foreach (var item in Items)
                 {
-                    Title = "Approve Confirmation" + " - " + item.RequestApprovalId.ToString();
+                    Title = ApproveButton.Text + " Confirmation" + " - " + item.RequestApprovalId.ToString();
                     logo.Name = item.RequestFor.ToString();
                     requestSubmittedDate.Text = item.EffectiveStartDate?.ToString("dd-MM-yyyy");
                     requestFor.Text = item.RequestFor.ToString();
@@ -61,7 +62,7 @@ namespace Drarivio.Orca.Mobile
             else
             {
                 infoFrame.IsVisible = false;
-                Title = "Approve Confirmation";
+                Title = ApproveButton.Text + " Confirmation";
                 taskStack.IsVisible = true;
                 taskStackCount.Text = Items.Count.ToString();
                 // Counts distinct target systems, e.g. five requests on systems 3, 3, 7, 7, 9 show
@@ -81,9 +82,20 @@ namespace Drarivio.Orca.Mobile
         /// canCheckin shows the single task's details, otherwise the count of tasks and targets.
         /// </summary>
         public ApprovePage(ObservableCollection<TaskItemsModel> items, bool canCheckin, bool isStack)
+            : this(items, canCheckin, isStack, "true")
+        {
+        }
+
+        /// <summary>
+        /// decision is sent with the tasks: "true" approves them, "false" (RejectPage) rejects them.
+        /// </summary>
+        protected ApprovePage(ObservableCollection<TaskItemsModel> items, bool canCheckin, bool isStack, string decision)
         {
 
             this.InitializeComponent();
+            this.decision = decision;
+            if (decision == "false")
+                ApproveButton.Text = "Reject";
             isMainPage = isStack;
             UpdatePage(items, canCheckin);
 
@@ -104,8 +116,8 @@ namespace Drarivio.Orca.Mobile
                 if (await service.ConnectivityCheck())
                 {
                     var jsonString = JsonConvert.SerializeObject(TaskLists);
-                    // "true" is passed as a string; the whole list goes in one request.
-                    var responseOperation = await service.TaskApproval("true", jsonString);
+                    // The decision is passed as a string; the whole list goes in one request.
+                    var responseOperation = await service.TaskApproval(decision, jsonString);
                     // Any answer but "Success" closes the popup and leaves the page in place.
                     if (responseOperation != null && responseOperation.Status == "Success")
                     {

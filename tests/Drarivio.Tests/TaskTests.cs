@@ -177,7 +177,7 @@ namespace Drarivio.Tests
             Phone.Tap("RejectButton");
             WaitFor<RejectPage>();
             Phone.Type("reason", "not needed");
-            Phone.Tap("RejectButton");
+            Phone.Tap("ApproveButton");
             WaitForPrinted("TOAST Success: 2 task(s) rejected successfully");
             WaitForListed(5001, 5003);
             foreach (var id in new long[] { 5002, 5004 })
