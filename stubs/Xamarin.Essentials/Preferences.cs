@@ -33,7 +33,13 @@ namespace Xamarin.Essentials
         {
             var path = FilePath(sharedName);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, values.ToString(Formatting.Indented));
+            // Written beside and renamed into place, so a reader (another process on the same phone) never sees half a file.
+            var written = path + "." + Guid.NewGuid().ToString("N");
+            File.WriteAllText(written, values.ToString(Formatting.Indented));
+            if (File.Exists(path))
+                File.Replace(written, path, null);
+            else
+                File.Move(written, path);
         }
 
         internal static T GetValue<T>(string key, T defaultValue, string sharedName = "preferences")
