@@ -468,30 +468,7 @@ namespace Drarivio.Orca.Mobile
                             // tokenInAppSec.
                             Preferences.Set("tokenInAppSec", encryptdecrypt.EncryptText((string)configJSON2.SelectToken("ProgressSecond")));
 
-                            // The branding is read back from preferences rather than from
-                            // configJSON2. The fallback names apply only when a key is absent, and
-                            // each key was written just above.
-                            bgImg.Source = encryptdecrypt.DecryptText(Preferences.Get("backgroundImage", "bg_abstract.png"));
-                            bgGraphics.Source = encryptdecrypt.DecryptText(Preferences.Get("backgroundGraphics", "getting_started.png"));
-
-                            Heading.Text = encryptdecrypt.DecryptText(Preferences.Get("loginHeading", "Login to myDrarivio"));
-                            Login_Button.Text = encryptdecrypt.DecryptText(Preferences.Get("IDPButtonText", "Login"));
-                            LinkPreText.Text = encryptdecrypt.DecryptText(Preferences.Get("LinkPreText", "For more info "));
-                            Link.Text = encryptdecrypt.DecryptText(Preferences.Get("LinkText", "portal.example"));
-                            LinkURL.CommandParameter = encryptdecrypt.DecryptText(Preferences.Get("LinkURL", "https://www.portal.example/"));
-                            // Color.FromHex is given the decrypted buttonColor string, so that
-                            // value needs to be a hex color such as "#0078d7".
-                            Scan_Button.BackgroundColor = Xamarin.Forms.Color.FromHex(encryptdecrypt.DecryptText(Preferences.Get("buttonColor", "#0078d7")));
-                            Login_Button.BackgroundColor = Xamarin.Forms.Color.FromHex(encryptdecrypt.DecryptText(Preferences.Get("buttonColor", "#0078d7")));
-                            // Theme selection: "Unspecified" and "Light" use logoPath, and "Dark"
-                            // uses logoPathDark. Each Get passes a different default, so a missing
-                            // currentTheme key matches the first branch.
-                            if (encryptdecrypt.DecryptText(Preferences.Get("currentTheme", "Unspecified")) == "Unspecified")
-                                logo.Source = encryptdecrypt.DecryptText(Preferences.Get("logoPath", "drarivioLogoBlue.png"));
-                            else if (encryptdecrypt.DecryptText(Preferences.Get("currentTheme", "Dark")) == "Dark")
-                                logo.Source = encryptdecrypt.DecryptText(Preferences.Get("logoPathDark", "drarivioLogoWhite.png"));
-                            else if (encryptdecrypt.DecryptText(Preferences.Get("currentTheme", "Light")) == "Light")
-                                logo.Source = encryptdecrypt.DecryptText(Preferences.Get("logoPath", "drarivioLogoBlue.png"));
+                            SetBranding();
                             // As in the older branch, the confirmation window starts only after
                             // the user dismisses this alert.
                             await DisplayAlert(encryptdecrypt.DecryptText(Preferences.Get("appName", "MyDrarivio")), "Please Enter the OTP: " + OTP + " in your mobile app registration screen and after success pop-up click on OK button", "OK");

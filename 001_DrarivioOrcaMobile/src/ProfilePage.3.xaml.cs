@@ -52,7 +52,7 @@ namespace Drarivio.Orca.Mobile {
                     property.Name,
                     "([a-z](?=[A-Z])|[A-Z](?=[A-Z][a-z]))",
                     "$1 "),
-                        ValuePair = property.Value.ToString()
+                        ValuePair = ((string)property.Value)
                     });
                 }
                 this.userBasicInfoList.ItemsSource = ((global::System.Collections.IEnumerable)(this.UserBasicInfoObservableList));
@@ -81,7 +81,7 @@ namespace Drarivio.Orca.Mobile {
                     property.Name,
                     "([a-z](?=[A-Z])|[A-Z](?=[A-Z][a-z]))",
                     "$1 "),
-                        ValuePair = property.Value.ToString()
+                        ValuePair = ((string)property.Value)
                     });
                 }
                 this.userContactDetailsList.ItemsSource = ((global::System.Collections.IEnumerable)(this.UserContactDetailsObservableList));
@@ -104,7 +104,7 @@ namespace Drarivio.Orca.Mobile {
                     property.Name,
                     "([a-z](?=[A-Z])|[A-Z](?=[A-Z][a-z]))",
                     "$1 "),
-                        ValuePair = property.Value.ToString()
+                        ValuePair = ((string)property.Value)
                     });
                 }
                 this.userOrgDetailsList.ItemsSource = ((global::System.Collections.IEnumerable)(this.UserOrgDetailsObservableList));

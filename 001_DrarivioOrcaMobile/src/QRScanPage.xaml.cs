@@ -37,16 +37,10 @@ namespace Drarivio.Orca.Mobile
         {
             scan.IsScanning = false;
             await Navigation.PopAsync();
-            LoginApproval loginApproval = new LoginApproval(new QRScanPageDelegate(QRScanDeleagteVoid), "QRScanPage");
+            // Once the approval page closes, this page waits for the next tap on Scan QR.
+            LoginApproval loginApproval = new LoginApproval((QRScanPageDelegate)null, "QRScanPage");
             await Navigation.PushModalAsync(loginApproval);
             loginApproval.ShowQRScanResult(result.Text);
-        }
-
-        void QRScanDeleagteVoid(bool value)
-        {
-            // A true result from the approval page goes back to scanning.
-            if (value)
-                ScanQR();
         }
     }
 }

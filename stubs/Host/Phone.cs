@@ -1,5 +1,6 @@
 // The phone's screen and touch, for stubs/Host and the tests: the page that is shown, its named
-// elements, and the touches a person makes (tap, type, pick, tab, back). Nothing of the app lives here.
+// elements, and the touches a person makes (tap, tap in a list's row, type, pick, scroll, tab, back, the
+// title bar's back arrow). Nothing of the app lives here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -192,13 +193,40 @@ namespace Host
             if (value == null || value is string || value.GetType().GetMethod("ToString", System.Type.EmptyTypes).DeclaringType != typeof(object))
                 return Convert.ToString(value, CultureInfo.InvariantCulture);
             return string.Join(", ", value.GetType().GetProperties().Where(p => p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0)
-                .Select(p => p.GetValue(value) as string).Where(s => !string.IsNullOrEmpty(s)).Take(4));
+                .Select(p => p.GetValue(value) as string).Where(s => !string.IsNullOrEmpty(s)));
+        }
+
+        // A list's row as the screen draws it: the list's item template filled with the index-th item, the list as its parent.
+        public static Element Row(Element list, int index)
+        {
+            var item = Items(list)[index];
+            var template = list.GetType().GetProperty("ItemTemplate")?.GetValue(list) as DataTemplate ?? throw new InvalidOperationException("no rows drawn");
+            var row = (Element)(template is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : template).CreateContent();
+            row.BindingContext = item;
+            row.Parent = list;
+            return row;
         }
 
         // A tap lands on the named view; a button takes it, else the nearest view (it or around it) with a tap gesture.
-        public static void Tap(string name)
+        public static void Tap(string name) => Tap(Find(name), name);
+
+        // A tap on the named view in the index-th row of the first list of the page whose rows hold that name.
+        public static void Tap(string name, int index)
         {
-            for (var element = Find(name); element != null && !(element is Page); element = element.Parent)
+            foreach (var list in NamedElements(CurrentPage()).Select(n => n.Value).Where(e => e.GetType().GetProperty("ItemTemplate")?.GetValue(e) != null).Distinct())
+                if (index < Items(list).Count && NameScope.GetNameScope(Row(list, index)) is INameScope scope && scope.FindByName(name) is Element found)
+                {
+                    Tap(found, name);
+                    return;
+                }
+            throw new ArgumentException("no row " + index + " with an element named " + name + " on " + CurrentPage()?.GetType().Name);
+        }
+
+        static void Tap(Element found, string name)
+        {
+            if (!IsShown(found))
+                throw new InvalidOperationException(name + " is hidden");
+            for (var element = found; element != null && !(element is Page); element = element.Parent)
             {
                 if (element is VisualElement visual && !visual.IsEnabled)
                     throw new InvalidOperationException(name + " is disabled");
@@ -259,6 +287,14 @@ namespace Host
             }
         }
 
+        // A finger scrolls the list to its end.
+        public static void Scroll(string name)
+        {
+            if (!(Find(name) is RadListView list))
+                throw new InvalidOperationException(name + " does not scroll");
+            list.ScrollToEnd();
+        }
+
         public static void Tab(string title)
         {
             var tabbed = Pages().OfType<TabbedPage>().LastOrDefault() ?? throw new InvalidOperationException("no tabs shown");
@@ -271,6 +307,14 @@ namespace Host
         {
             if (!Pages().First().SendBackButtonPressed())
                 Activity.Finish();
+        }
+
+        // The title bar's back arrow: the innermost navigation page showing its bar over a pushed page pops it.
+        public static void Up()
+        {
+            var navigation = Pages().OfType<NavigationPage>().LastOrDefault(n => n.Navigation.NavigationStack.Count > 1 && NavigationPage.GetHasNavigationBar(n.CurrentPage))
+                ?? throw new InvalidOperationException("no back arrow shown");
+            navigation.PopAsync();
         }
 
         // Runs one command line; false when the phone is put away (quit, or the activity finished).
@@ -288,6 +332,9 @@ namespace Host
                     case "show":
                         Console.WriteLine(Show());
                         return true;
+                    case "tap" when words.Length > 2:
+                        Tap(words[1], int.Parse(words[2], CultureInfo.InvariantCulture));
+                        break;
                     case "tap":
                         Tap(words[1]);
                         break;
@@ -300,15 +347,21 @@ namespace Host
                     case "tab":
                         Tab(line.Trim().Substring(3).Trim());
                         break;
+                    case "scroll":
+                        Scroll(words[1]);
+                        break;
                     case "back":
                         Back();
+                        break;
+                    case "up":
+                        Up();
                         break;
                     case "camera":
                         // What is held in front of the camera from now on (nothing, without text).
                         Environment.SetEnvironmentVariable("DRARIVIO_CAMERA", line.Trim().Substring(6).Trim() is var text && text.Length > 0 ? text : null);
                         return true;
                     default:
-                        Console.WriteLine("commands: show, tap NAME, type NAME TEXT, pick NAME INDEX, tab TITLE, back, camera [TEXT], quit");
+                        Console.WriteLine("commands: show, tap NAME [ROW], type NAME TEXT, pick NAME INDEX, scroll NAME, tab TITLE, back, up, camera [TEXT], quit");
                         return true;
                 }
             }

@@ -31,7 +31,7 @@ namespace Drarivio.Tests
             var rings = stats.FindByName<CollectionView>("ringList");
             WaitUntil(() => Items(rings).Count == 4 && ((DashboardModel)Items(rings)[0]).Name == "My Requests", "the server's rings");
             var mine = State.Tasks.Where(t => (long)t["ApproverValue"] == 1001).ToList();
-            var myTasks = Row(rings, 1);
+            var myTasks = Phone.Row(rings, 1);
             Assert.Equal("My Tasks", Find<Label>(myTasks).Text);
             Assert.Equal(mine.Count(t => (string)t["RequestApprovalStatusCode"] != "Pending") * 100 / mine.Count / 100.0, Find<ProgressRing>(myTasks).Progress);
             Assert.Equal(Color.FromHex("#2ECC71"), Find<ProgressRing>(myTasks).RingProgressColor);
@@ -42,15 +42,19 @@ namespace Drarivio.Tests
             Assert.Equal(today.Count.ToString(), Phone.Value(Phone.Find("TaskCountLabel")));
             Assert.Equal(today.Select(t => (long)t["RequestApprovalId"]).OrderBy(i => i), Items(tasks).Cast<TaskItemsModel>().Select(t => (long)t.RequestApprovalId).OrderBy(i => i));
 
-            var row = Row(tasks, 0);
-            Tap(row.FindByName<Label>("ApproveLabel"));
-            Assert.Equal("Approve Confirmation - " + ((TaskItemsModel)row.BindingContext).RequestApprovalId, WaitFor<ApprovePage>().Title);
+            Phone.Tap("ApproveLabel", 0);
+            Assert.Equal("Approve Confirmation - " + ((TaskItemsModel)Items(tasks)[0]).RequestApprovalId, WaitFor<ApprovePage>().Title);
             Phone.Back();
             WaitFor<StatsPage>();
-            Tap(row.FindByName<Label>("RejectLabel"));
+            // Submitted from a row, the decision reaches the server.
+            var first = (long)((TaskItemsModel)Items(tasks)[0]).RequestApprovalId;
+            Phone.Tap("RejectLabel", 0);
             WaitFor<RejectPage>();
-            Phone.Back();
+            Phone.Tap("ApproveButton");
+            WaitForPrinted("TOAST Success: 1 task(s) rejected successfully");
             WaitFor<StatsPage>();
+            lock (State)
+                Assert.Equal("Rejected", (string)State.Tasks.First(t => (long)t["RequestApprovalId"] == first)["RequestApprovalStatusCode"]);
             Phone.Tap("ViewAllButton");
             Assert.Equal("My Task", home.CurrentPage.Title);
 
@@ -61,7 +65,7 @@ namespace Drarivio.Tests
             Admin("signins", "{\"user\":\"jdoe\",\"method\":\"Digital Token\"}");
             Phone.Tap("RefreshButton");
             WaitUntil(() => ((FileImageSource)icon.Source).File == "ic_digitalToken_yellow.png", "the yellow icon");
-            WaitUntil(() => Items(tasks).Count == today.Count, "the list reloaded, not appended to");
+            WaitUntil(() => Items(tasks).Count == today.Count - 1, "the list reloaded, not appended to");
             Phone.Tap("ShowNotificationImage");
             Assert.Equal("My Notifications", home.CurrentPage.Title);
         }
@@ -86,7 +90,7 @@ namespace Drarivio.Tests
             WaitUntil(() => Items(profile.FindByName<RadListView>("listView")).Count == jdoe.Accesses.Count, "the accesses");
             Assert.Contains(Items(profile.FindByName<RadListView>("userBasicInfoList")).Cast<UserBasicInfo>(), r => r.Key == "Employee Id" && r.ValuePair == (string)jdoe.BasicInfo["EmployeeId"]);
             Assert.Contains(Items(profile.FindByName<RadListView>("userContactDetailsList")).Cast<UserContactDetails>(), r => r.Key == "Email" && r.ValuePair == (string)jdoe.ContactDetails["Email"]);
-            Assert.Contains(Items(profile.FindByName<RadListView>("userOrgDetailsList")).Cast<UserOrgDetails>(), r => r.Key == "Cost Center" && r.ValuePair == (string)jdoe.OrgDetails["CostCenter"]);
+            Assert.Contains(Items(profile.FindByName<RadListView>("userOrgDetailsList")).Cast<UserOrgDetails>(), r => r.Key == "Manager" && r.ValuePair == "Jane Roe");
 
             Phone.Pick("listView", 1);
             WaitFor<AccessDetailsPage>();
@@ -94,6 +98,8 @@ namespace Drarivio.Tests
             Assert.Equal((string)access["AccountName"], Phone.Value(Phone.Find("AccountNameText")));
             WaitUntil(() => Items((RadListView)Phone.Find("listView")).Count > 0, "the entitlements");
             Assert.Equal(State.Entitlements[(string)access["Id"]].Select(e => (string)e["Name"]), Items((RadListView)Phone.Find("listView")).Cast<AccessDetails>().Select(e => e.Name));
+            Phone.Up();
+            WaitFor<ProfilePage>();
         }
 
         [Fact]
@@ -138,17 +144,7 @@ namespace Drarivio.Tests
 
         static IList<object> Items(RadListView list) => ((System.Collections.IEnumerable)list.ItemsSource)?.Cast<object>().ToList() ?? new List<object>();
 
-        // A row as the screen draws it: the list's item template filled with the item.
-        static View Row(ItemsView list, int index)
-        {
-            var row = (View)list.ItemTemplate.CreateContent();
-            row.BindingContext = Items(list)[index];
-            return row;
-        }
-
         static T Find<T>(Element root) where T : Element =>
             ((IElementController)root).LogicalChildren.Select(c => c as T ?? Find<T>(c)).FirstOrDefault(e => e != null);
-
-        static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
     }
 }

@@ -90,9 +90,16 @@ namespace Drarivio.Tests
         [Fact]
         public void LoginOpensTheTermsUntilTheyAreAcceptedThenHome()
         {
-            Register();
+            var home = Register();
+            Assert.True(State.Users.First(u => u.UserName == "jdoe").TermsAccepted);
+            Assert.Equal("true", Stored("LicenseAccepted"));
+            Assert.Equal(new[] { "Home", "Password", "Scan QR", "OTP", "My Task", "Delegations", "Settings", "My Notifications" }, home.Children.Select(c => c.Title));
+            // A restart shows the stored branding with Login, and no Scan.
             Start();
-            WaitFor<LoginPage>();
+            var login = WaitFor<LoginPage>();
+            Assert.Equal("Login to Example Corp Identity", login.FindByName<Label>("Heading").Text);
+            Assert.Equal("Sign in", Phone.Value(Phone.Find("Login_Button")));
+            Assert.Contains("Scan_Button Button (hidden)", Phone.Show());
             Phone.Tap("Login_Button");
             WaitForShown<HomePage>();
             Assert.Empty(Phone.Pages().OfType<LicensePage>());
@@ -101,8 +108,10 @@ namespace Drarivio.Tests
         [Fact]
         public void TermsAreAcceptedOnlyOnceTheServerRecordsThem()
         {
-            Start();
-            WaitFor<LoginPage>();
+            var login = Scan(ConfigurationQR());
+            ConfirmShownCode();
+            WaitForLogin(login);
+            Server.StopAsync().Wait();
             Phone.Tap("Login_Button");
             var terms = WaitFor<LicensePage>();
             Phone.Tap("ShowMore");
@@ -112,11 +121,7 @@ namespace Drarivio.Tests
             WaitForPrinted("TOAST Warning: Some Error reaching the server! Try again later");
             Assert.Same(terms, Phone.CurrentPage());
             Assert.False(Preferences.ContainsKey("LicenseAccepted"));
-
-            var home = Register();
-            Assert.True(State.Users.First(u => u.UserName == "jdoe").TermsAccepted);
-            Assert.Equal("true", Stored("LicenseAccepted"));
-            Assert.Equal(new[] { "Home", "Password", "Scan QR", "OTP", "My Task", "Delegations", "Settings", "My Notifications" }, home.Children.Select(c => c.Title));
+            Assert.False(State.Users.First(u => u.UserName == "jdoe").TermsAccepted);
         }
 
         /// <summary>A user without mobile access, no server, a declined registration, a wrong code and no confirmation within the minute; the last

@@ -4,7 +4,6 @@ using Drarivio.Orca.Mobile;
 using Host;
 using Xamarin.Forms;
 using Xunit;
-using ZXing.Net.Mobile.Forms;
 
 namespace Drarivio.Tests
 {
@@ -67,14 +66,16 @@ namespace Drarivio.Tests
             Environment.SetEnvironmentVariable("DRARIVIO_CAMERA", secret);
             Phone.Tap("scanButton");
             WaitFor<LoginApproval>();
-            Environment.SetEnvironmentVariable("DRARIVIO_CAMERA", null);
             WaitUntil(() => Text("Application") == "Payroll", "the request's details");
             Phone.Tap("ApproveButton");
             WaitForPrinted("Login request approved successfully");
             var decision = Decision(secret);
             Assert.Equal("Approved", decision["Status"].ToString());
             Assert.Equal("jdoe", decision["ScannedBy"].ToString());
-            WaitFor<ZXingScannerPage>();
+            // The code still in front of the camera is not looked up again: the tab waits for the next tap.
+            WaitFor<QRScanPage>();
+            Phone.Settle();
+            Assert.IsType<QRScanPage>(Phone.CurrentPage());
         }
 
         [Fact]

@@ -14,7 +14,9 @@ namespace Drarivio.Tests
         {
             Start();
             var login = WaitFor<LoginPage>();
-            Assert.Contains(Phone.NamedElements(login), n => n.Key == "Scan_Button");
+            Assert.Equal("Scan QR Code", Phone.Value(Phone.Find("Scan_Button")));
+            Assert.Contains("Scan_Button Button: ", Phone.Show());
+            Assert.Contains("Login_Button Button (hidden)", Phone.Show());
         }
 
         [Fact]

@@ -108,7 +108,7 @@ namespace Drarivio.Tests
 
             // Each period shows Otp.NET's code for the secret, algorithm, digits and period.
             var totp = new Totp(Base32Encoding.ToBytes("JBSWY3DPEHPK3PXP"), step: 5, mode: OtpHashMode.Sha256, totpSize: 8);
-            WaitUntil(() => account.otpPass == totp.ComputeTotp(), "the code of this period");
+            WaitUntil(() => Phone.Show().Contains(totp.ComputeTotp()), "the code of this period on screen");
             var first = account.otpPass;
             WaitUntil(() => account.otpPass != first && account.otpPass == totp.ComputeTotp(), "the code of the next period");
         }

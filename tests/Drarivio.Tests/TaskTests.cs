@@ -81,7 +81,7 @@ namespace Drarivio.Tests
                 }
             OpenMyTask();
             WaitUntil(() => Listed().Length == 15, "the first page");
-            List.ScrollToEnd();
+            Phone.Scroll("listView");
             WaitUntil(() => Listed().Length == 20, "the next page");
             Assert.Equal(20, Listed().Distinct().Count());
 
@@ -144,7 +144,7 @@ namespace Drarivio.Tests
 
             Phone.Back();
             WaitFor<TelerikApprovalPage>();
-            TapInRow(List, 0);
+            Phone.Tap("initials", 0);
             WaitFor<RequestProfile>();
             Phone.Tap("ActiveDirectory");
             WaitFor<AccessDetailsPage>();
@@ -205,7 +205,7 @@ namespace Drarivio.Tests
         }
 
         [Fact]
-        public void NothingSelectedApprovesNothing()
+        public void SelectionBarApprovesWhatIsSelectedWithNoRemarkAndNothingWhenNothingIs()
         {
             OpenMyTask();
             Phone.Tap("selectCount");
@@ -222,16 +222,15 @@ namespace Drarivio.Tests
             Assert.DoesNotContain("TOAST Success: No pending task", Printed());
             lock (State)
                 Assert.Equal(4, State.Tasks.Count(t => (long)t["ApproverValue"] == 1001 && (string)t["RequestApprovalStatusCode"] == "Pending"));
-        }
 
-        // A finger on the requester's initials in a row, as the list shows the row from its item template.
-        static void TapInRow(RadListView list, int index)
-        {
-            var row = (ViewCell)list.ItemTemplate.CreateContent();
-            row.BindingContext = list.ItemsSource.Cast<object>().ElementAt(index);
-            row.Parent = list;
-            var initials = row.View.LogicalChildren.OfType<View>().First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
-            initials.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(initials);
+            // The bar asks for no remarks: the requester's reason ("Role change") is not recorded as jdoe's.
+            Phone.Back();
+            Select(3);
+            Phone.Tap("approvePopupAction");
+            WaitForPrinted("ALERT Orca: Successfully approved");
+            Assert.Equal("Approved", (string)Task(5004)["RequestApprovalStatusCode"]);
+            lock (State)
+                Assert.Equal("", (string)State.Chains["6004"].Single(e => (string)e["ApproverCode"] == "jdoe")["Remarks"]);
         }
     }
 }

@@ -500,7 +500,11 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			LoadingPopup loadingPopup = new LoadingPopup();
 			if (isSynchronizationMode)
 				await PopupNavigation.Instance.PushAsync(loadingPopup, true);
-			var response = await service.TaskApproval(approveStatus, JsonConvert.SerializeObject(tasks));
+			// This path asks for no remarks: the requester's reason in Comments is not sent as the approver's.
+			var sent = Newtonsoft.Json.Linq.JArray.FromObject(tasks);
+			foreach (var task in sent)
+				task["Comments"] = null;
+			var response = await service.TaskApproval(approveStatus, sent.ToString(Formatting.None));
 			if (isSynchronizationMode)
 				await PopupNavigation.Instance.RemovePageAsync(loadingPopup, true);
 			return response != null && response.Status == "Success" ? 1 : 0;
