@@ -15,8 +15,9 @@ namespace Drarivio.Tests
             Start();
             var login = WaitFor<LoginPage>();
             Assert.Equal("Scan QR Code", Phone.Value(Phone.Find("Scan_Button")));
-            Assert.Contains("Scan_Button Button: ", Phone.Show());
-            Assert.Contains("Login_Button Button (hidden)", Phone.Show());
+            var screen = Phone.Show();
+            Assert.Contains("Scan_Button Button: ", screen);
+            Assert.Contains("Login_Button Button (hidden)", screen);
         }
 
         [Fact]
