@@ -85,6 +85,7 @@ namespace Drarivio.Orca.Mobile
             AccountCard.HasShadow = true;
             AccountCard.HasShadow = new OnPlatform<bool>
             {
+                Default = true,
                 Platforms = { new On { Platform = new[] { Device.iOS }, Value = false } }
             };
 

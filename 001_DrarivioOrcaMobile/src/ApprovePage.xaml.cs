@@ -118,7 +118,7 @@ namespace Drarivio.Orca.Mobile
                     var jsonString = JsonConvert.SerializeObject(TaskLists);
                     // The decision is passed as a string; the whole list goes in one request.
                     var responseOperation = await service.TaskApproval(decision, jsonString);
-                    // Any answer but "Success" closes the popup and leaves the page in place.
+                    // Any answer but "Success" closes the popup, says so and leaves the page in place.
                     if (responseOperation != null && responseOperation.Status == "Success")
                     {
                         Toast.ShowToast("Success", responseOperation.ResponseMessage, 2000);
@@ -135,9 +135,13 @@ namespace Drarivio.Orca.Mobile
                         // The task list drops any filter and reloads its pending tasks.
                         MessagingCenter.Send<object, string>(this, "FilterPopupToUpdateUI", "Cleared");
                     }
-                    else if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                    else
                     {
-                        await PopupNavigation.Instance.RemovePageAsync(obj);
+                        Toast.ShowToast("Warning", string.IsNullOrEmpty(responseOperation?.ResponseMessage) ? "Error! Please try again later!" : responseOperation.ResponseMessage, 2000);
+                        if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count > 0)
+                        {
+                            await PopupNavigation.Instance.RemovePageAsync(obj);
+                        }
                     }
                 }
                 else
@@ -152,7 +156,11 @@ namespace Drarivio.Orca.Mobile
             }
             catch (Exception)
             {
-
+                Toast.ShowToast("Warning", "Error! Please try again later!", 2000);
+                if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Contains(obj))
+                {
+                    await PopupNavigation.Instance.RemovePageAsync(obj);
+                }
             }
         }
 

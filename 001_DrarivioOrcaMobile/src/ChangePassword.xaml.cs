@@ -168,7 +168,7 @@ namespace Drarivio.Orca.Mobile
                                 {
                                     await PopupNavigation.Instance.RemovePageAsync(page, true);
                                 }
-                                Toast.ShowToast("Warning", res.ResponseMessage, 2000);
+                                Toast.ShowToast("Warning", res?.ResponseMessage, 2000);
                                 // The old password is kept so the user can retry with only a new
                                 // pair.
                                 newPasswordEntry.Text = string.Empty;

@@ -123,7 +123,7 @@ namespace Drarivio.Orca.Mobile
                 {
                     var json = JsonConvert.SerializeObject(TaskLists);
                     var response = await service.CreateDelegationTask(delegateUser, json, reason.Text);
-                    // Any answer but "Success" only closes the popup.
+                    // Any answer but "Success" closes the popup and says so.
                     if (response != null && response.Status == "Success")
                     {
                         Toast.ShowToast("Success", response.ResponseMessage, 2000);
@@ -143,6 +143,7 @@ namespace Drarivio.Orca.Mobile
                     }
                     else
                     {
+                        Toast.ShowToast("Warning", string.IsNullOrEmpty(response?.ResponseMessage) ? "Error! Please try again later!" : response.ResponseMessage, 2000);
                         if (PopupNavigation.PopupStack?.Count >= 1)
                         {
                             await PopupNavigation.RemovePageAsync(popupPage);
@@ -160,6 +161,11 @@ namespace Drarivio.Orca.Mobile
             }
             catch (Exception)
             {
+                Toast.ShowToast("Warning", "Error! Please try again later!", 2000);
+                if (PopupNavigation.PopupStack?.Contains(popupPage) == true)
+                {
+                    await PopupNavigation.RemovePageAsync(popupPage);
+                }
             }
         }
         void Handle_ItemSelected(object sender, SuggestionItemSelectedEventArgs e)

@@ -62,8 +62,8 @@ namespace Drarivio.Orca.Mobile
             {
                 Children.Add(NotificationPageNav);
             }
-            // Not awaited, so it runs only until its first await. The Mynotification check below
-            // may therefore read a flag stored by an earlier run rather than by this call.
+            // Not awaited, but its service call waits for the server's answer, so the Mynotification
+            // check below reads the flag this call stored.
             checkpushnotification();
             if (Preferences.ContainsKey("Mynotification") && encryptdecrypt.DecryptText(Preferences.Get("Mynotification", "push").ToString()) == "push")
             {
@@ -136,7 +136,7 @@ namespace Drarivio.Orca.Mobile
                 // Must match the Scan QR tab title set above.
                 if (pagename == "Scan QR")
                     Status = true;
-                if (pagename != null && pagename == "Notifications" || pagename == "StepUp" || pagename == "Scan QR")
+                if (pagename != null && pagename == "My Notifications" || pagename == "StepUp" || pagename == "Scan QR")
                     LoginApproval.isExit = true;
             }
         }

@@ -55,13 +55,12 @@ namespace Drarivio.Orca.Mobile
                             // server returned.
                             Preferences.Set("LastLoginSecret", encryptdecrypt.EncryptText(responseLogin.LoginSecret.ToString()));
                             Preferences.Set("LastApplicationId", encryptdecrypt.EncryptText(responseLogin.ApplicationID.ToString()));
-                            // Unlike the push path, IPAddress, ClientType and Location are not
-                            // checked for null here, so a missing field throws before UpdateUI
-                            // runs.
-                            Preferences.Set("LastLoginIPAddress", encryptdecrypt.EncryptText(responseLogin.IPAddress.ToString()));
+                            // As in the push path, a missing IPAddress, ClientType or Location is
+                            // stored as "-".
+                            Preferences.Set("LastLoginIPAddress", encryptdecrypt.EncryptText(string.IsNullOrEmpty(responseLogin.IPAddress) ? "-" : responseLogin.IPAddress));
 
-                            Preferences.Set("LastLoginClientType", encryptdecrypt.EncryptText(responseLogin.ClientType.ToString()));
-                            Preferences.Set("LastLoginLocation", encryptdecrypt.EncryptText(responseLogin.Location.ToString()));
+                            Preferences.Set("LastLoginClientType", encryptdecrypt.EncryptText(string.IsNullOrEmpty(responseLogin.ClientType) ? "-" : responseLogin.ClientType));
+                            Preferences.Set("LastLoginLocation", encryptdecrypt.EncryptText(responseLogin.Location == null ? "-" : responseLogin.Location));
                             Preferences.Set("LastExpiredTime", encryptdecrypt.EncryptText(lastexpiredTime.ToString()));
 
 

@@ -84,11 +84,10 @@ namespace Drarivio.Orca.Mobile
                 scan.IsScanning = false;
                 await Navigation.PopAsync();
                 LoadingPopup popup = new LoadingPopup();
-                // This guard checks only whether any popup is open, not whether this instance is
-                // among them.
+                // Any popup still open, such as one left after a timeout, is closed first.
                 if (PopupNavigation.PopupStack?.Count > 0)
                 {
-                    await PopupNavigation.RemovePageAsync(popup);
+                    await PopupNavigation.PopAllAsync();
                 }
                 await PopupNavigation.PushAsync(popup);
                 // JObject.Parse throws on text that matched the pattern but is not valid JSON.

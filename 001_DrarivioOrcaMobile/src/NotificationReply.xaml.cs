@@ -297,7 +297,7 @@ namespace Drarivio.Orca.Mobile
 
 		public static BindableProperty GetLoadingDelayProperty() => FFImageLoading.Forms.CachedImage.LoadingDelayProperty;
 
-		public static object BoxLoadingDelay(int arg) => new int?[] {arg};
+		public static object BoxLoadingDelay(int arg) => (int?)arg;
 
 		public static BindableProperty GetAspectProperty() => FFImageLoading.Forms.CachedImage.AspectProperty;
 

@@ -45,9 +45,12 @@ namespace Drarivio.Orca.Mobile
                 // included, so the values sit at 3, 5, 7, 9, 11 and 13.
                 string pattern = @"(otpauth)\:\/\/(totp)\/([^?#]*)\?(secret)\=([^#]*)\&(issuer)\=(.*)\&(algorithm)\=(.*)\&(digits)\=(.*)\&(period)\=(.*)";
                 // The handler is attached after the page is pushed and can fire once for every
-                // frame that decodes. Each fire runs its own checks and alert.
+                // frame that decodes, so scanning stops until the code in hand has been handled.
                 otpscan.OnScanResult += (ZXing.Result sc) =>
                 {
+                    if (!otpscan.IsScanning)
+                        return;
+                    otpscan.IsScanning = false;
                     // Scan results arrive off the UI thread, and navigation and alerts have to run
                     // on the main thread.
                     Device.BeginInvokeOnMainThread(async () =>
@@ -71,21 +74,24 @@ namespace Drarivio.Orca.Mobile
                                     // Saved before the pop, so the list shows the account when
                                     // the page appears again.
                                     OTPHandler.saveOTPDetails(serviceName, secretKey, algorithm, digit, interval, "");
-                                    // The scanner page is popped only on success, so after an
+                                    // The scanner page is popped only on success; after an
                                     // error alert scanning goes on.
                                     await Navigation.PopAsync();
                                     DisplayAlert("New OTP Generated Successfully", serviceName + "\n" + "", "OK");
                                 } else
                                 {
-                                    DisplayAlert("Error", "DIGIT should be 6 or 8", "OK");
+                                    await DisplayAlert("Error", "DIGIT should be 6 or 8", "OK");
+                                    otpscan.IsScanning = true;
                                 }
                             } else
                             {
-                                DisplayAlert("Error", "Invalid Character or String", "OK");
+                                await DisplayAlert("Error", "Invalid Character or String", "OK");
+                                otpscan.IsScanning = true;
                             }
                         } else
                         {
-                            DisplayAlert("Error", "Not A Valid QR Code", "OK");
+                            await DisplayAlert("Error", "Not A Valid QR Code", "OK");
+                            otpscan.IsScanning = true;
                         }
                     });
                 };

@@ -323,7 +323,7 @@ namespace Drarivio.Orca.Mobile
                    int dtimeint = int.Parse(dtime);
                    int dtimeDateTimeNow = int.Parse(DateTimeNow);
 
-                   int added_now = dtimeint - dtimeDateTimeNow;
+                   int added_now = (int)(Dtime - DateTime.ParseExact(DateTimeNow, "ddHHmmss", System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
                    int seconds_remaining = (int.Parse(OTPList[0].timeStep) - 1) - added_now;
 
                    string concatvalue = String.Concat(seconds_remaining + OTPList[0].timeStep);

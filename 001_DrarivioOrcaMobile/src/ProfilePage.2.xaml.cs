@@ -191,7 +191,7 @@ namespace Drarivio.Orca.Mobile
         /// </summary>
         public static Xamarin.Forms.BindableProperty GetLayoutFlagsProperty() => Xamarin.Forms.AbsoluteLayout.LayoutFlagsProperty;
         public static Xamarin.Forms.BindableProperty GetLoadingDelayProperty() => FFImageLoading.Forms.CachedImage.LoadingDelayProperty;
-        public static object CreateLoadingDelayValue(int delay) => new System.Nullable<int>[] { new System.Nullable<int>(delay) };
+        public static object CreateLoadingDelayValue(int delay) => new System.Nullable<int>(delay);
         public static Xamarin.Forms.BindableProperty GetAspectProperty() => FFImageLoading.Forms.CachedImage.AspectProperty;
         public static Xamarin.Forms.Color GetTransparentColor() => Xamarin.Forms.Color.Transparent;
         public static Xamarin.Forms.BindableProperty GetSourceProperty() => FFImageLoading.Forms.CachedImage.SourceProperty;

@@ -166,6 +166,8 @@ namespace Drarivio.Orca.Mobile
                     Toast.ShowToast("Warning", "No Connection to Server using last known data!", 2000);
 
             }
+            else
+                Toast.ShowToast("Warning", "No Connection to Server using last known data!", 2000);
 
         }
 

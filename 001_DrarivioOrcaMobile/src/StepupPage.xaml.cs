@@ -56,14 +56,14 @@ namespace Drarivio.Orca.Mobile
                     Data.MobileAuthentication resp = Newtonsoft.Json.JsonConvert.DeserializeObject<Data.MobileAuthentication>(data.ResponseValue);
                     if (resp != null)
                     {
-                        // Every field must be non-null, because ToString on a null field throws
-                        // before navigation happens.
+                        // A missing IP address, client type or location is stored as "-", as the
+                        // push path does.
                         Xamarin.Essentials.Preferences.Set("LastLoginSecret", encryptdecrypt.EncryptText(resp.LoginSecret.ToString()));
                         Xamarin.Essentials.Preferences.Set("LastLoginUser", encryptdecrypt.EncryptText(resp.UserName.ToString()));
                         Xamarin.Essentials.Preferences.Set("LastApplicationId", encryptdecrypt.EncryptText(resp.ApplicationID.ToString()));
-                        Xamarin.Essentials.Preferences.Set("LastLoginIPAddress", encryptdecrypt.EncryptText(resp.IPAddress.ToString()));
-                        Xamarin.Essentials.Preferences.Set("LastLoginClientType", encryptdecrypt.EncryptText(resp.ClientType.ToString()));
-                        Xamarin.Essentials.Preferences.Set("LastLoginLocation", encryptdecrypt.EncryptText(resp.Location.ToString()));
+                        Xamarin.Essentials.Preferences.Set("LastLoginIPAddress", encryptdecrypt.EncryptText(string.IsNullOrEmpty(resp.IPAddress) ? "-" : resp.IPAddress));
+                        Xamarin.Essentials.Preferences.Set("LastLoginClientType", encryptdecrypt.EncryptText(string.IsNullOrEmpty(resp.ClientType) ? "-" : resp.ClientType));
+                        Xamarin.Essentials.Preferences.Set("LastLoginLocation", encryptdecrypt.EncryptText(resp.Location == null ? "-" : resp.Location));
                         Xamarin.Essentials.Preferences.Set("LastLoginTime", encryptdecrypt.EncryptText(resp.LoginTime.ToString()));
                         // The expiry is computed from the stored and decrypted login time, not
                         // from resp directly. For example, 10:00:00 gives an expiry of 10:01:00.

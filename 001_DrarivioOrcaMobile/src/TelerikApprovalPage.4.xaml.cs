@@ -37,6 +37,9 @@ namespace Drarivio.Orca.Mobile
                    filterImage.IsVisible = true;
                    filterText.IsVisible = true;
                    filterFrame.IsVisible = false;
+                   // The unfiltered list is shown and pages again, whatever the filter left.
+                   listView.IsVisible = true;
+                   listView.IsLoadOnDemandEnabled = true;
                    // PendingListClicked resets StartIndex and EndIndex itself, so the assignments
                    // above are repeated there.
                    PendingListClicked(null, null);
@@ -145,7 +148,8 @@ namespace Drarivio.Orca.Mobile
                     LabelfilteredText.Text = tempString;
                     listView.IsLoadOnDemandEnabled = false;
                     // An empty result hides the list and shows the no-records message in its
-                    // place.
+                    // place; a result with records shows it again.
+                    listView.IsVisible = true;
                     if (viewModel.TaskList == null || viewModel.TaskList.Count <= 0)
                     {
                         listView.IsVisible = false;

@@ -53,7 +53,7 @@ namespace Drarivio.Orca.Mobile
             }
             catch (Exception ex)
             {
-                // Errors here are shown to the user, while AllListClicked discards them silently.
+                // Errors here are shown to the user, as in AllListClicked.
                 await DisplayAlert("Exception", ex.Message, "ok");
             }
         }
@@ -88,9 +88,9 @@ namespace Drarivio.Orca.Mobile
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                await DisplayAlert("Exception", ex.Message, "ok");
             }
         }
         async void ApproveClicked(object sender, EventArgs e)

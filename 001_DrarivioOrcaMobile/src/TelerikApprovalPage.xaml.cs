@@ -169,13 +169,13 @@ namespace Drarivio.Orca.Mobile
 
 
         /// <summary>
-        /// This disables the list and filter controls and hides the bottom bar while the segment
-        /// buttons stay usable.
+        /// This shows the filter panels, disables the list and hides the bottom bar while the
+        /// segment buttons stay usable.
         /// </summary>
         async void FilterImageClicked(System.Object sender, System.EventArgs e)
         {
-            filterFrame.IsEnabled = false;
-            filterScroll.IsEnabled = false;
+            filterFrame.IsVisible = true;
+            filterScroll.IsVisible = true;
             listView.IsEnabled = false;
             bottomStack.IsVisible = false;
             PendingListButton.IsEnabled = true;
@@ -250,7 +250,7 @@ namespace Drarivio.Orca.Mobile
         {
             AllListButton.IsEnabled = false;
             bool ShowPendingList = false;
-            if (PendingListButton.TextColor == Color.White)
+            if (PendingListButton.TextColor == Color.Gray)
             {
                 ShowPendingList = true;
             }
@@ -508,8 +508,8 @@ namespace Drarivio.Orca.Mobile
 
         /// <summary>
         /// The service result 1 or 98 counts as success, and any other value reports failure.
-        /// Rebinding a new view model afterwards reloads the list. If an exception is thrown,
-        /// IsBusy stays true, because the catch does not reset it.
+        /// Rebinding a new view model afterwards reloads the list. If an exception is thrown, the
+        /// page stops being busy and reports the failure.
         /// </summary>
         async void ApproveClassMembers(object sender)
         {
@@ -529,7 +529,8 @@ namespace Drarivio.Orca.Mobile
 
             catch
             {
-
+                IsBusy = false;
+                await DisplayAlert("Orca", "Failed to approve. Please Submit", "Ok");
             }
         }
 
@@ -554,7 +555,8 @@ namespace Drarivio.Orca.Mobile
 
             catch
             {
-
+                IsBusy = false;
+                await DisplayAlert("Orca", "Failed to reject. Please Submit", "Ok");
             }
         }
 

@@ -57,7 +57,11 @@ namespace Host
         public static Page CurrentPage()
         {
             var popups = PopupNavigation.PopupStack;
-            return popups.Count > 0 ? popups[popups.Count - 1] : Pages().LastOrDefault();
+            // The stand-in's stack changes under its own lock, from whichever thread an await resumes on.
+            lock (popups)
+                if (popups.Count > 0)
+                    return popups[popups.Count - 1];
+            return Pages().LastOrDefault();
         }
 
         public static T WaitFor<T>(int milliseconds = 10000) where T : Page

@@ -99,8 +99,8 @@ namespace NMobileService
                 var request = new SignInRequest
                 {
                     Id = state.SignIns.Count + 1, LoginSecret = Guid.NewGuid().ToString("N"), UserIdentifier = user?.UserIdentifier,
-                    Application = q.Application ?? "Self-Service Portal", IPAddress = q.IPAddress ?? "", ClientType = q.ClientType ?? "",
-                    Location = q.Location ?? "", Country = q.Country ?? "", Method = method, LoginTime = DateTime.Now,
+                    Application = q.Application ?? "Self-Service Portal", IPAddress = q.IPAddress, ClientType = q.ClientType,
+                    Location = q.Location, Country = q.Country ?? "", Method = method, LoginTime = DateTime.Now,
                     ExpiresAt = DateTime.Now.AddSeconds(q.ExpiresInSeconds ?? state.RequestLifetimeSeconds)
                 };
                 state.SignIns.Add(request);

@@ -38,6 +38,18 @@ namespace Drarivio.Tests
         }
 
         [Fact]
+        public void ConfigurationOfAServerWithoutTheDefaultPathComesFromItsVersionedPath()
+        {
+            ScannedAs("jdoe", "USR-1001", "phone-1");
+            var service = new DrarivioService();
+            service.VerifyDevice().Wait();
+            Store("url", ServerUrl + "/NMobileService/");
+            Store("serverIP", "http://127.0.0.1");
+            Store("serverPort", new System.Uri(ServerUrl).Port.ToString());
+            Assert.Equal("Success", service.GetConfiguration().Result.Status);
+        }
+
+        [Fact]
         public void UnknownPhoneIsUnauthorized()
         {
             ScannedAs("jdoe", "USR-1001", "never-registered");

@@ -76,6 +76,15 @@ namespace Drarivio.Tests
             WaitFor<QRScanPage>();
             Phone.Settle();
             Assert.IsType<QRScanPage>(Phone.CurrentPage());
+
+            // A request raised without its address, client or place shows a dash for each.
+            var bare = JsonNode.Parse(Admin("signins", "{\"method\":\"QR Code\",\"application\":\"Payroll|HR\"}"))["LoginSecret"].ToString();
+            Environment.SetEnvironmentVariable("DRARIVIO_CAMERA", bare);
+            Phone.Tap("scanButton");
+            WaitFor<LoginApproval>();
+            WaitUntil(() => Text("IPAddress") == "IP Address - -", "the request's details");
+            Assert.Equal("-", Text("ClientType"));
+            Assert.Equal("Near Location: -", Text("Location"));
         }
 
         [Fact]

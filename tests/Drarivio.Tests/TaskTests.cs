@@ -130,6 +130,21 @@ namespace Drarivio.Tests
             WaitForListed(5004);
             WaitForFilterText("From Date=\"" + day(-5) + "\" & To Date=\"" + day(-5) + "\"");
             Clear();
+
+            // A filter that finds nothing hides the list; a decision sent from Home brings it back, paging again.
+            Filter("whomValue", "nobody");
+            WaitUntil(() => Phone.CurrentPage() is TelerikApprovalPage && !List.IsVisible, "the hidden list");
+            Phone.Tab("Home");
+            var today = WaitFor<StatsPage>().FindByName<CollectionView>("taskList");
+            WaitUntil(() => today.ItemsSource?.Cast<object>().Any() == true, "today's tasks");
+            Phone.Tap("ApproveLabel", 0);
+            WaitFor<ApprovePage>();
+            Phone.Tap("ApproveButton");
+            WaitForPrinted("TOAST Success: 1 task(s) approved successfully");
+            Phone.Tab("My Task");
+            WaitUntil(() => Phone.CurrentPage() is TelerikApprovalPage && Listed().Length == 3, "the pending list");
+            Assert.True(List.IsVisible);
+            Assert.True(List.IsLoadOnDemandEnabled);
         }
 
         [Fact]
@@ -217,6 +232,7 @@ namespace Drarivio.Tests
             WaitFor<ApprovePage>();
             Assert.Equal("0", ((Label)Phone.Find("taskStackCount")).Text);
             Phone.Tap("ApproveButton");
+            WaitForPrinted("TOAST Warning: No pending task found to update");
             Phone.Settle();
             Assert.IsType<ApprovePage>(Phone.CurrentPage());
             Assert.DoesNotContain("TOAST Success: No pending task", Printed());

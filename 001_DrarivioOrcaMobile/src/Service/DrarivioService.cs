@@ -144,9 +144,9 @@ namespace Drarivio.Orca.Mobile.Service
         {
             RequestData request = new RequestData();
             string pingIP = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("url", "0.0.0.0"));
-            // The user name is concatenated into the query without URL encoding, so it reaches the
-            // server exactly as stored.
-            string url = pingIP + "getUserTOTP/?username=" + encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("userName", "unknown"));
+            // The user name is URL-encoded into the query, so it reaches the server exactly as
+            // stored.
+            string url = pingIP + "getUserTOTP/?username=" + Uri.EscapeDataString(encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("userName", "unknown")));
             // Pipe-separated order is userName|userIdentifier|DeviceID. Other methods use this
             // same three-field layout.
             request.details = String.Format("{0}|{1}|{2}", encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("userName", "unknown")), 
@@ -239,13 +239,14 @@ namespace Drarivio.Orca.Mobile.Service
         }
         /// <summary>
         /// Requests GetConfiguration under a given API version segment. The base is built from
-        /// serverIP and serverPort rather than the stored url.
+        /// serverIP and serverPort rather than the stored url, and ends in a slash so the action
+        /// is resolved under the version.
         /// </summary>
         public async Task<ResponseData> GetConfigforDifferentVersion(string apiversion)
         {
             RequestData request = new RequestData();
 
-            string url = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("serverIP", "0.0.0.0")) + ":" + encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("serverPort", "")) + "/NMobileService/" + apiversion;
+            string url = encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("serverIP", "0.0.0.0")) + ":" + encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("serverPort", "")) + "/NMobileService/" + apiversion + "/";
             string action = "GetConfiguration";
             request.details = String.Format("{0}|{1}|{2}", encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("userName", "unknown")),
                 encryptdecrypt.DecryptText(Xamarin.Essentials.Preferences.Get("userIdentifier", "unknown")),
@@ -266,10 +267,8 @@ namespace Drarivio.Orca.Mobile.Service
             }
             catch (Exception)
             {
-                // Returns an empty-status object rather than null on failure. Because of this,
-                // GetConfiguration moves on to the next version only when the deserialized body is
-                // itself null.
-                return (new Data.ResponseData { Status = "", ResponseMessage = "" });
+                // Returns null on failure, so GetConfiguration moves on to the next version.
+                return null;
             }
         }
         /// <summary>

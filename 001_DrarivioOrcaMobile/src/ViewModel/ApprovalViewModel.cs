@@ -253,7 +253,7 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			catch (Exception ex)
 			{
 				IsLoadingMoreItems = false;
-				DataMessage = "No Records available!";
+				DataMessage = "Something went wrong!, Please check your connection or Please contact your administrator";
 			}
 
 			// Checked after every outcome, so the message also appears when an earlier page loaded
@@ -263,6 +263,8 @@ namespace Drarivio.Orca.Mobile.ViewModel
 				listVisible = false;
 				messageVisible = true;
 			}
+			else
+				listVisible = true;
 
 			// Removes the popup only when the popup stack is not empty.
 			if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count >= 1)
@@ -280,7 +282,14 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			IsLoadingMoreItems = true;
 			StartIndex = TaskList.Count;
 			EndIndex = StartIndex + 10;
-			await LoadMoreTask(StartIndex, EndIndex,SegmentText);
+			try
+			{
+				await LoadMoreTask(StartIndex, EndIndex,SegmentText);
+			}
+			catch (Exception)
+			{
+				Toast.ShowToast("Warning", "Something went wrong!, Please check your connection or Please contact your administrator", 2000);
+			}
 
 			IsLoadingMoreItems = false;
 		}
@@ -450,7 +459,7 @@ namespace Drarivio.Orca.Mobile.ViewModel
 			catch (Exception ex)
 			{
 				IsLoadingMoreItems = false;
-				DataMessage = "No Records available!";
+				DataMessage = "Something went wrong!, Please check your connection or Please contact your administrator";
 			}
 
 			if(TaskList.Count==0)
@@ -458,6 +467,8 @@ namespace Drarivio.Orca.Mobile.ViewModel
 				listVisible = false;
 				messageVisible = true;
 			}
+			else
+				listVisible = true;
 
 			// Same guard as in GetTaskList: the popup is removed only when the stack is not empty.
 			if (PopupNavigation.Instance.PopupStack != null && PopupNavigation.Instance.PopupStack.Count >= 1)

@@ -104,8 +104,8 @@ namespace Drarivio.Mobile
 			//Handles when your app resumes
 			if(BackgroundTimerStop() == true)
             {
-				// Runs only when RunBgOps was already true, that is on a second resume without a
-				// lock in between.
+				// Runs only when RunBgOps was already true, that is on a resume while access was
+				// granted.
 				WasLocked();
 			}
 		}
@@ -118,7 +118,8 @@ namespace Drarivio.Mobile
 
 		public void WasLocked()
 		{
-			if(SecurityService.RunBgOps == false)
+			// Only an app whose access was granted has to be locked; one already locked stays so.
+			if(SecurityService.RunBgOps == true)
             {
 				//Set the app as locked regardless
 				Preferences.Set(Constants.AppLocked, true);
@@ -154,8 +155,10 @@ namespace Drarivio.Mobile
 				//Close all the popups
 				PopupNavigation.Instance.PopAllAsync();
 
-				// When a modal is already open this pops it and pushes nothing, so calling it
-				// twice toggles the login page.
+				// A login page already shown stays, so the app is never unlocked without one.
+				if (this.MainPage.Navigation.ModalStack[this.MainPage.Navigation.ModalStack.Count - 1] is Login)
+					return Task.CompletedTask;
+
 				return this.MainPage.Navigation.PopModalAsync();
 			}
 
