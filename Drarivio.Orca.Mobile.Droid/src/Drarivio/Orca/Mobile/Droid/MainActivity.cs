@@ -35,7 +35,7 @@ namespace Drarivio.Orca.Mobile.Droid
             Android.Content.Res.Configuration configuration = this.Resources.Configuration;
             // Fixes text at 0.85 regardless of the system font size; ScaledDensity is recomputed
             // to match, e.g. density 2.0 gives 1.7.
-            configuration.FontScale = (float)0.85;
+            configuration.FontScale = 0.85f;
             DisplayMetrics metrics = new DisplayMetrics();
             WindowManager.DefaultDisplay.GetMetrics(metrics);
             metrics.ScaledDensity = configuration.FontScale * metrics.Density;
@@ -44,8 +44,8 @@ namespace Drarivio.Orca.Mobile.Droid
         protected override void OnCreate(Bundle savedInstanceState)
         {
             // Both layouts must be set before base.OnCreate, which inflates them.
-            Xamarin.Forms.Platform.Android.FormsAppCompatActivity.TabLayoutResource = Drarivio.Orca.Mobile.Droid.Resource.Layout.Tabbar;
-            Xamarin.Forms.Platform.Android.FormsAppCompatActivity.ToolbarResource = Drarivio.Orca.Mobile.Droid.Resource.Layout.Toolbar;
+            TabLayoutResource = Resource.Layout.Tabbar;
+            ToolbarResource = Resource.Layout.Toolbar;
             // Runs before base.OnCreate so the fixed font scale applies before any view is
             // created.
             initFontScale();
@@ -187,7 +187,7 @@ namespace Drarivio.Orca.Mobile.Droid
             String[] PERMISSIONS_INITIAL = {Android.Manifest.Permission.PostNotifications};
             // Notification permission is only requested at runtime from API 33; older versions
             // return here.
-            if ((int)Build.VERSION.SdkInt < 33)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Tiramisu)
             {
                 return;
             }
@@ -230,7 +230,7 @@ namespace Drarivio.Orca.Mobile.Droid
 
         void CreateNotificationChannel()
         {
-            if ((int)Build.VERSION.SdkInt < 26)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.O)
             {
                 // Notification channels are new in API 26 (and not a part of the
                 // support library). There is no need to create a notification
