@@ -123,7 +123,7 @@ namespace Drarivio.Orca.Mobile
         async void OnApprovalDone(bool value)
         {
             if (value)
-                await Navigation.PopAsync(); ;
+                await Navigation.PopAsync();
         }
 
         private void HomePage_CurrentPageChanged(object sender, EventArgs e)

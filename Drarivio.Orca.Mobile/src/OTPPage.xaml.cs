@@ -229,7 +229,7 @@ namespace Drarivio.Orca.Mobile
             }
 
             if (OTPList.Count >= 1)
-                OTPProgess.RepeatCount = int.Parse(string.Concat(int.Parse(OTPList[0].secondsRemaining) - 1)) ;
+                OTPProgess.RepeatCount = int.Parse(OTPList[0].secondsRemaining) - 1;
 
             OTPProgess.RingProgressColor = Color.FromHex((OTPList.Count >= 1 && OTPList[0].OTPTime  >= 0.5) ? "#FF6969" : "#32D184");
 
